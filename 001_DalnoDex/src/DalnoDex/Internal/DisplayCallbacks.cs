@@ -1,0 +1,8 @@
+namespace DalnoDex.Internal
+{
+    struct DisplayCallbacks
+    {
+        internal DisplayErrorCallback OnError;
+        internal DisplayResultCallback OnResult;
+    }
+}

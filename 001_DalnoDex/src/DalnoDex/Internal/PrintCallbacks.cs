@@ -1,0 +1,8 @@
+namespace DalnoDex.Internal
+{
+    internal struct PrintCallbacks
+    {
+        internal PrintErrorCallback OnError;
+        internal PrintResultCallback OnResult;
+    }
+}

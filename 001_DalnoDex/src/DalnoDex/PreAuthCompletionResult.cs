@@ -1,0 +1,6 @@
+namespace DalnoDex
+{
+    public sealed class PreAuthCompletionResult : BasePreAuthResult
+    {
+    }
+}

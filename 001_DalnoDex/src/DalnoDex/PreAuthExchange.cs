@@ -1,0 +1,140 @@
+using System;
+using System.Threading;
+using DalnoDex.Internal;
+
+namespace DalnoDex
+{
+    /// <summary>
+    /// <para>Orchestrates a pre-authorisation exchange through the pre-authorisation native adapter.</para>
+    /// <para>StartAsyncExchange is single-use; routing cannot be changed after start.</para>
+    /// <para>If native start returns failure, this exchange returns an empty exchangeIdentification and does not call the registered callbacks.</para>
+    /// </summary>
+    public sealed class PreAuthExchange
+    {
+        private const int CallbackFailed = -2;
+
+        private readonly PreAuthNativeAdapter _native;
+        private int _started;
+
+        internal PreAuthExchange(PreAuthParam param)
+        {
+            _native = new PreAuthNativeAdapter(param);
+            ExchangeIdentification = string.Empty;
+        }
+
+        public string ExchangeIdentification { get; private set; }
+
+        public PreAuthExchange Destination(Destination destination)
+        {
+            EnsureNotStarted();
+            DestinationRouter.Apply(
+                destination,
+                _native.Terminal,
+                _native.ServiceDestination,
+                _native.ServiceDestination,
+                _native.TerminalOnLan,
+                _native.TerminalOnUsb,
+                _native.TerminalOnUart);
+            return this;
+        }
+
+        public string StartAsyncExchange(Action<PreAuthResult> resultCallback, Action<int, string> errorCallback)
+        {
+            if (resultCallback == null) throw new ArgumentNullException(nameof(resultCallback));
+            if (errorCallback == null) throw new ArgumentNullException(nameof(errorCallback));
+            if (Interlocked.CompareExchange(ref _started, 1, 0) != 0)
+            {
+                throw new InvalidOperationException("PreAuthExchange can only be started once.");
+            }
+
+            SetCallbacks(resultCallback, errorCallback);
+            try
+            {
+                if (!_native.Start())
+                {
+                    // Open failure returns an empty exchangeId and does not call errorCallback.
+                    ExchangeIdentification = string.Empty;
+                    return string.Empty;
+                }
+
+                ExchangeIdentification = _native.GetExchangeIdentification() ?? string.Empty;
+                return ExchangeIdentification;
+            }
+            finally
+            {
+                _native.Dispose();
+            }
+        }
+
+        internal static void OnNativeError(int code, string message)
+        {
+            CallbackState callbacks = GetCallbacks();
+            try
+            {
+                callbacks.ErrorCallback?.Invoke(code, message ?? string.Empty);
+            }
+            catch
+            {
+            }
+        }
+
+        internal static void OnNativeResult(PreAuthResult result)
+        {
+            CallbackState callbacks = GetCallbacks();
+            try
+            {
+                callbacks.ResultCallback?.Invoke(result);
+            }
+            catch (Exception ex)
+            {
+                try
+                {
+                    callbacks.ErrorCallback?.Invoke(CallbackFailed, ex.Message);
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        private void EnsureNotStarted()
+        {
+            if (Volatile.Read(ref _started) != 0)
+            {
+                throw new InvalidOperationException("PreAuthExchange routing cannot be changed after start.");
+            }
+        }
+
+        private static void SetCallbacks(Action<PreAuthResult> resultCallback, Action<int, string> errorCallback)
+        {
+            lock (CallbackSyncRoot)
+            {
+                _callbacks = new CallbackState(resultCallback, errorCallback);
+            }
+        }
+
+        private static CallbackState GetCallbacks()
+        {
+            lock (CallbackSyncRoot)
+            {
+                return _callbacks;
+            }
+        }
+
+        private sealed class CallbackState
+        {
+            internal CallbackState(Action<PreAuthResult> resultCallback, Action<int, string> errorCallback)
+            {
+                ResultCallback = resultCallback;
+                ErrorCallback = errorCallback;
+            }
+
+            internal Action<PreAuthResult> ResultCallback { get; }
+
+            internal Action<int, string> ErrorCallback { get; }
+        }
+
+        private static readonly object CallbackSyncRoot = new object();
+        private static CallbackState _callbacks = new CallbackState(null, null);
+    }
+}

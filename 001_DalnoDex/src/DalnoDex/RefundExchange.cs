@@ -1,0 +1,149 @@
+using System;
+using System.Threading;
+using DalnoDex.Internal;
+
+namespace DalnoDex
+{
+    public sealed class RefundExchange
+    {
+        private const int CallbackFailed = -2;
+
+        private static readonly object CallbackSyncRoot = new object();
+        private static CallbackState _callbacks = new CallbackState(null, null);
+
+        private readonly RefundNativeAdapter _native;
+        private int _started;
+
+        internal RefundExchange(RefundParam param)
+        {
+            this._native = new RefundNativeAdapter(param);
+            this.ExchangeIdentification = string.Empty;
+        }
+
+        public string ExchangeIdentification { get; private set; }
+
+        public RefundExchange Destination(Destination destination)
+        {
+            this.EnsureNotStarted();
+            DestinationRouter.Apply(
+                destination,
+                this._native.Terminal,
+                this._native.ServiceDestination,
+                this._native.ServiceDestination,
+                this._native.TerminalOnLan,
+                this._native.TerminalOnUsb,
+                this._native.TerminalOnUart);
+            return this;
+        }
+
+        public string StartAsyncExchange(Action<RefundResult> resultCallback, Action<int, string> errorCallback)
+        {
+            if (resultCallback == null)
+            {
+                throw new ArgumentNullException("resultCallback");
+            }
+            if (errorCallback == null)
+            {
+                throw new ArgumentNullException("errorCallback");
+            }
+            if (Interlocked.CompareExchange(ref this._started, 1, 0) != 0)
+            {
+                throw new InvalidOperationException("RefundExchange can only be started once.");
+            }
+
+            SetCallbacks(resultCallback, errorCallback);
+            try
+            {
+                if (!this._native.Start())
+                {
+                    this.ExchangeIdentification = string.Empty;
+                    return string.Empty;
+                }
+
+                this.ExchangeIdentification = this._native.GetExchangeIdentification() ?? string.Empty;
+                return this.ExchangeIdentification;
+            }
+            finally
+            {
+                this._native.Dispose();
+            }
+        }
+
+        internal static void OnNativeError(int code, string message)
+        {
+            CallbackState callbacks = GetCallbacks();
+            try
+            {
+                if (callbacks.ErrorCallback != null)
+                {
+                    callbacks.ErrorCallback(code, message ?? string.Empty);
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        internal static void OnNativeResult(RefundResult result)
+        {
+            CallbackState callbacks = GetCallbacks();
+            try
+            {
+                if (callbacks.ResultCallback != null)
+                {
+                    callbacks.ResultCallback(result);
+                }
+            }
+            catch (Exception exception)
+            {
+                try
+                {
+                    if (callbacks.ErrorCallback != null)
+                    {
+                        callbacks.ErrorCallback(CallbackFailed, exception.Message);
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
+
+        private void EnsureNotStarted()
+        {
+            if (Volatile.Read(ref this._started) != 0)
+            {
+                throw new InvalidOperationException("RefundExchange routing cannot be changed after start.");
+            }
+        }
+
+        private static void SetCallbacks(Action<RefundResult> resultCallback, Action<int, string> errorCallback)
+        {
+            lock (CallbackSyncRoot)
+            {
+                _callbacks = new CallbackState(resultCallback, errorCallback);
+            }
+        }
+
+        private static CallbackState GetCallbacks()
+        {
+            lock (CallbackSyncRoot)
+            {
+                return _callbacks;
+            }
+        }
+
+        private sealed class CallbackState
+        {
+            internal CallbackState(Action<RefundResult> resultCallback, Action<int, string> errorCallback)
+            {
+                this.ResultCallback = resultCallback;
+                this.ErrorCallback = errorCallback;
+            }
+
+            internal Action<RefundResult> ResultCallback { get; private set; }
+
+            internal Action<int, string> ErrorCallback { get; private set; }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+using DalnoDex.Internal;
+
+namespace DalnoDex;
+
+public sealed class ReversalResult : BaseFinancialResult
+{
+}

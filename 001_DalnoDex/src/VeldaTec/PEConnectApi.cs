@@ -315,7 +315,10 @@ namespace VeldaTec
         RESA,
         SCPP,
         PCPP,
-        CACT
+        CACT,
+        Payment = CRDP,
+        PreAuthorisation = RESA,
+        Refund = RFND
     }
     /// <summary>
     /// CATEGORY_UNKNOWN is last with value 5; the trailing comma and the semicolon after the brace
@@ -672,9 +675,10 @@ namespace VeldaTec
     public struct stAbortResult
     {
         /// <summary>
-        /// All eight fields are 64-character inline buffers laid out in this order, which is 512
-        /// bytes under the default ANSI setting. A string longer than 63 characters is cut when
-        /// sent to native code so that the terminating null still fits.
+        /// The eight fields are inline buffers laid out in this order, 64 characters each but the
+        /// 256 of additionalResponseInformation, which is 704 bytes under the default ANSI setting.
+        /// A string longer than its buffer less one is cut when sent to native code so that the
+        /// terminating null still fits.
         /// </summary>
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)] public string exchangeIdentification;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)] public string cashierIdentification;
@@ -682,7 +686,7 @@ namespace VeldaTec
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)] public string response;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)] public string responseReason;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)] public string authRspnReason;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)] public string additionalResponseInformation;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)] public string additionalResponseInformation;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)] public string issuerReferenceData;
     };
 
@@ -747,41 +751,44 @@ namespace VeldaTec
     public struct TransTotals
     {
         /// <summary>
-        /// Type, count and amount travel as text in 64-character buffers rather than as numbers, so
+        /// Amount and count travel as text in 64-character buffers rather than as numbers, so
         /// readers must parse them.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)] public string transactionType;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)] public string transactionCount;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)] public string transactionAmount;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)] public string totalAmount;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)] public string totalNum;
         /// <summary>
         /// ByValArray embeds exactly 8 DetailedAmount records inline, whatever number are in use.
         /// When this struct is marshaled to native code, the managed array must be allocated with
         /// at least 8 elements; a shorter array makes marshaling throw.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)] public DetailedAmount[] detailedAmount;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)] public DetailedAmount[] fees;
         /// <summary>
         /// Stored as a plain 32-bit int after the fixed 8-slot array; any value above 8 would refer
         /// to slots that do not exist.
         /// </summary>
-        [MarshalAs(UnmanagedType.I4)] public int detailedAmountNum;
+        [MarshalAs(UnmanagedType.I4)] public int feesNum;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)] public DetailedAmount[] valueAddedTax;
+        [MarshalAs(UnmanagedType.I4)] public int vatNum;
     };
 
 
     public struct TransTotalsSet
     {
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)] public string brand;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)] public string acquirerIdentification;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)] public string poiIdentification;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)] public string saleIdentification;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)] public string shiftNumber;
         /// <summary>
-        /// Embeds 10 TransTotals inline, each holding 8 DetailedAmount slots, so one set always
-        /// carries 80 DetailedAmount records in native memory. This array must have 10 elements,
-        /// and every element's detailedAmount array needs its own 8.
+        /// Embeds 5 TransTotals inline, each holding two 8-slot DetailedAmount blocks. This array
+        /// must have 5 elements, and every element's arrays need their own 8.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10)] public TransTotals[] transTotals;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5)] public TransTotals[] transTotals;
         /// <summary>
-        /// Relates to the 10-slot array above as detailedAmountNum does to its 8 slots, so any
-        /// value above 10 would refer to slots that do not exist.
+        /// Relates to the 5-slot array above as feesNum does to its 8 slots, so any value above 5
+        /// would refer to slots that do not exist.
         /// </summary>
         [MarshalAs(UnmanagedType.I4)] public int transTotalsNum;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)] public string cardBrand;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)] public string acquirerIdentification;
     };
 
     //address info struct defined for listening device discovery.

@@ -31,7 +31,7 @@ namespace VeldaTec
         public string responseReason;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string authRspnReason;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
         public string additionalResponseInformation;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string issuerReferenceData;
@@ -93,6 +93,8 @@ namespace VeldaTec
         public string cumulativeAmount;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string cashback;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+        public string iccRelatedData;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
         public PrintReceipt[] printReceipts;
         [MarshalAs(UnmanagedType.I4)]
@@ -120,7 +122,7 @@ namespace VeldaTec
         public string responseReason;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string authRspnReason;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
         public string additionalResponseInformation;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string issuerReferenceData;
@@ -128,6 +130,8 @@ namespace VeldaTec
         public string transactionDateTime;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string currency;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string currentBalance;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string poiTransactionIdentification;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
@@ -155,7 +159,7 @@ namespace VeldaTec
         public string responseReason;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string authRspnReason;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
         public string additionalResponseInformation;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string issuerReferenceData;
@@ -176,7 +180,7 @@ namespace VeldaTec
         public string responseReason;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string authRspnReason;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
         public string additionalResponseInformation;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string issuerReferenceData;
@@ -213,7 +217,7 @@ namespace VeldaTec
         public string responseReason;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string authRspnReason;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
         public string additionalResponseInformation;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string issuerReferenceData;
@@ -235,8 +239,10 @@ namespace VeldaTec
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string responseReason;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
-        public string authRspnReason;
+        public string refusalReason;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string authRspnReason;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
         public string additionalResponseInformation;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string issuerReferenceData;
@@ -273,7 +279,7 @@ namespace VeldaTec
         public string responseReason;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string authRspnReason;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
         public string additionalResponseInformation;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string issuerReferenceData;
@@ -331,6 +337,8 @@ namespace VeldaTec
         public string authorisedAmount;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string cumulativeAmount;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+        public string iccRelatedData;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
         public PrintReceipt[] printReceipts;
         [MarshalAs(UnmanagedType.I4)]
@@ -343,5 +351,107 @@ namespace VeldaTec
         public DetailedAmount[] valueAddedTax;
         [MarshalAs(UnmanagedType.I4)]
         public int vatNum;
+    }
+    public struct stReversalResult
+    {
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string exchangeIdentification;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string cashierIdentification;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string recipientPartyIdentification;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string response;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string responseReason;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string authRspnReason;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+        public string additionalResponseInformation;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string issuerReferenceData;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string transactionReference;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string transactionType;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string transactionDateTime;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string totalAmount;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string currency;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string poiTransactionIdentification;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string merchantIdentification;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string merchantIdentificationName;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string poiIdentificationId;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string maskedPAN;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string cardDataEntryMode;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string cardBrand;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string expiryDate;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string pan;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string invoiceNumber;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string acquirerShortName;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string gratuity;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string poiReconciliationIdentification;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string accountType;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string authorisationCode;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string authorisationIdentification;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string aid;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string additionalSaleData;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string tokenIdentification;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+        public string iccRelatedData;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+        public PrintReceipt[] printReceipts;
+        [MarshalAs(UnmanagedType.I4)]
+        public int receiptsNum;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+        public DetailedAmount[] fees;
+        [MarshalAs(UnmanagedType.I4)]
+        public int feesNum;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+        public DetailedAmount[] valueAddedTax;
+        [MarshalAs(UnmanagedType.I4)]
+        public int vatNum;
+    }
+    public struct stTransmissionResult
+    {
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string exchangeIdentification;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string cashierIdentification;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string recipientPartyIdentification;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string response;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string responseReason;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string authRspnReason;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+        public string additionalResponseInformation;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string issuerReferenceData;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 10240)]
+        public string receivedMessage;
     }
 }

@@ -225,7 +225,8 @@ namespace VeldaTec
 	{
 		ATTD,
 		SATT,
-		UATT
+		UATT,
+		AttendedPOIWithHost = ATTD
 	}
 
 	///<Summary>
@@ -233,7 +234,8 @@ namespace VeldaTec
 	///</Summary>
 	public enum CardAccountType3Code
 	{
-		CTDP, CHCK, CRDT, CURR, CDBT, DFLT, EPRS, HEQL, ISTL, INVS, LCDT, MBNW, MNMK, MNMC, MTGL, RTRM, RVLV, SVNG, STBD, UVRL, PRPD, FLTC, EBTC, EBTF, EBTCS, EBTCW
+		CTDP, CHCK, CRDT, CURR, CDBT, DFLT, EPRS, HEQL, ISTL, INVS, LCDT, MBNW, MNMK, MNMC, MTGL, RTRM, RVLV, SVNG, STBD, UVRL, PRPD, FLTC, EBTC, EBTF, EBTCS, EBTCW,
+		Unknown = -1, Credit = CRDT
 	}
 
 	///<Summary>

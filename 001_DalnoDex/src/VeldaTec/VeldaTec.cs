@@ -37,7 +37,7 @@ namespace VeldaTec
         public string responseReason;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string authRspnReason;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
         public string additionalResponseInformation;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string issuerReferenceData;
@@ -100,11 +100,14 @@ namespace VeldaTec
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string requestedAmount;
         /// <summary>
-        /// This is the 34th text field, so the first array below starts at byte offset 34 × 64 =
-        /// 2176. That offset holds only if every earlier field keeps its 64-byte size.
+        /// This is the 34th text field; iccRelatedData follows it, so the first array below starts
+        /// at byte offset 33 × 64 + 256 + 256 = 2624. That offset holds only if every earlier
+        /// field keeps its size.
         /// </summary>
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string authorisedAmount;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+        public string iccRelatedData;
         
         /// <summary>
         /// ByValArray embeds exactly eight PrintReceipt records inline. When the struct is read
@@ -160,7 +163,7 @@ namespace VeldaTec
         public string responseReason;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string authRspnReason;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
         public string additionalResponseInformation;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string issuerReferenceData;
@@ -220,6 +223,8 @@ namespace VeldaTec
         /// </summary>
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string authorisedAmount;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+        public string iccRelatedData;
         
         /// <summary>
         /// This block behaves like the one in the completion record: eight receipt slots are always
@@ -269,16 +274,16 @@ namespace VeldaTec
         public string responseReason;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string authRspnReason;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
         public string additionalResponseInformation;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string issuerReferenceData;
     }
 
     /// <summary>
-    /// Carries the eight header fields plus seven reconciliation fields, all 64-byte text, and then
-    /// a block of totals sets. There are 15 text fields in all, so the totals block begins at byte
-    /// offset 15 × 64 = 960.
+    /// Carries the eight header fields plus nine reconciliation fields, all 64-byte text but the
+    /// 256-byte additionalResponseInformation, and then a block of totals sets. There are 17 text
+    /// fields in all, so the totals block begins at byte offset 16 × 64 + 256 = 1280.
     /// </summary>
     public struct stReconciliationResult
     {
@@ -294,10 +299,14 @@ namespace VeldaTec
         public string responseReason;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string authRspnReason;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
         public string additionalResponseInformation;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string issuerReferenceData;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string reconciliationType;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string poiReconciliationIdentification;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string transactionReference;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
@@ -318,13 +327,13 @@ namespace VeldaTec
         public string invoiceNumber;
 
         /// <summary>
-        /// There are ten inline TransTotalsSet slots, not eight like the receipt and fee blocks.
-        /// The managed array always has ten elements after a read from native memory.
+        /// There are five inline TransTotalsSet slots, not eight like the receipt and fee blocks.
+        /// The managed array always has five elements after a read from native memory.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10)] // MAX_TRANS_TOTALS_SETS = 10
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5)] // MAX_TRANS_TOTALS_SETS = 5
         public TransTotalsSet[] transTotalsSets;
         /// <summary>
-        /// The paired count for the totals block should be kept within 0 to 10 before it is used to
+        /// The paired count for the totals block should be kept within 0 to 5 before it is used to
         /// index transTotalsSets, or access will go past the last slot.
         /// </summary>
         [MarshalAs(UnmanagedType.I4)]
@@ -352,7 +361,7 @@ namespace VeldaTec
         public string responseReason;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string authRspnReason;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
         public string additionalResponseInformation;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string issuerReferenceData;
@@ -436,6 +445,8 @@ namespace VeldaTec
         public string orgTransactionReference;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string orgTransactionDateTime;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+        public string iccRelatedData;
         
         /// <summary>
         /// The receipt, fee and tax blocks here use the same sizes and count pattern as the

@@ -57,8 +57,8 @@ static const Terminal *find(const char *sn, const char *link, const char *addres
     return NULL;
 }
 
-/* The terminal a destination names: SN, LAN, USB, UART or Bluetooth address, else the first that offers
-   the service id named alone. */
+/* The terminal a destination names: SN, else the first of its LAN, USB, UART or Bluetooth addresses
+   that a terminal has, else the first terminal that offers the service id named alone. */
 static const Terminal *destination(const Req *r, bool *named)
 {
     static const char *KEYS[] = { "dest.LAN", "dest.USB", "dest.UART", "dest.BT" };
@@ -66,11 +66,15 @@ static const Terminal *destination(const Req *r, bool *named)
     const Terminal *all = terminals(&count);
     *named = true;
     if (*get(r, "dest.sn")) return find(get(r, "dest.sn"), NULL, NULL);
-    for (int i = 0; i < 4; i++)
-        if (*get(r, KEYS[i])) return find(NULL, KEYS[i] + 5, get(r, KEYS[i]));
-    for (int i = 0; i < count && *get(r, "dest.serviceId"); i++)
+    bool address = false;
+    for (int i = 0; i < 4; i++) {
+        const Terminal *t = *get(r, KEYS[i]) ? find(NULL, KEYS[i] + 5, get(r, KEYS[i])) : NULL;
+        address |= *get(r, KEYS[i]) != 0;
+        if (t) return t;
+    }
+    for (int i = 0; i < count && !address && *get(r, "dest.serviceId"); i++)
         if (offers(&all[i], get(r, "dest.serviceId"))) return &all[i];
-    *named = *get(r, "dest.serviceId");
+    *named = address || *get(r, "dest.serviceId");
     return NULL;
 }
 
@@ -172,13 +176,8 @@ SETTER(terminalOnUsb, const char *port) { LOCKED(set_destination("dest.USB", por
 SETTER(terminalOnUart, const char *port) { LOCKED(set_destination("dest.UART", port)); }
 SETTER(terminalOnBluetooth, const char *address) { LOCKED(set_destination("dest.BT", address)); }
 
-/* type is the link's name or "SN", as the destination setters above take them. */
-SETTER(terminalTargetByType, const char *type, const char *value)
-{
-    char key[32];
-    snprintf(key, sizeof key, "dest.%s", type && strcmp(type, "SN") ? type : "sn");
-    LOCKED(set_destination(key, value));
-}
+/* type orders a terminal's links; a stand-in terminal has one link, so the SN alone decides. */
+SETTER(terminalTargetByType, const char *type, const char *sn) { LOCKED((void)type; set_destination("dest.sn", sn)); }
 
 SETTER(chooseRememberStrategy, const char *words)
 {
@@ -276,8 +275,8 @@ SETTER(showAllService, ServiceListCallback callback)
     memset(services, 0, sizeof services);
     for (int i = 0; i < count; i++) {
         if (!on_access_list(all[i].sn)) continue;
-        for (const char *p = all[i].services; *p && n < 1000; ) {
-            size_t len = strcspn(p, ",");
+        for (const char *p = strcmp(all[i].services, "ALL") ? all[i].services : SERVICE_TYPES; *p && n < 1000; ) {
+            size_t len = strcspn(p, ", ");
             ServiceInfo *s = &services[n++];
             strcpy(s->sn, all[i].sn);
             snprintf(s->serviceType, 32, "%.*s", (int)len, p);
@@ -285,7 +284,7 @@ SETTER(showAllService, ServiceListCallback callback)
             snprintf(s->packageName, 64, "stand-in.%s", all[i].model);
             snprintf(s->serviceId, 64, "%.*s", (int)len, p);
             snprintf(s->serviceName, 64, "%s %.*s", all[i].alias, (int)len, p);
-            p += len + (p[len] == ',');
+            p += len + (p[len] != 0);
         }
     }
     callback(services, &n);

@@ -77,10 +77,9 @@ const Terminal *terminals(int *count)
 bool offers(const Terminal *t, const char *service)
 {
     size_t n = strlen(service);
-    if (!n) return false;
-    if (!strcmp(t->services, "ALL")) return true;
-    for (const char *p = t->services; (p = strstr(p, service)); p += n)
-        if ((p == t->services || p[-1] == ',') && (p[n] == ',' || !p[n])) return true;
+    const char *list = strcmp(t->services, "ALL") ? t->services : SERVICE_TYPES;
+    for (const char *p = list; n && (p = strstr(p, service)); p += n)
+        if ((p == list || p[-1] == ',' || p[-1] == ' ') && (p[n] == ',' || p[n] == ' ' || !p[n])) return true;
     return false;
 }
 

@@ -46,6 +46,31 @@ namespace VeldaTec
                 DLLProgram.Abort_orgTransactionReference(intPtrAbort, _param.orgTransactionReference);
             }
             DLLProgram.Abort_transactionSuccess(intPtrAbort, _param.transactionSuccess);
+            if (_param.destSN != null && _param.destSN.Length > 0)
+            {
+                DLLProgram.Abort_terminal(intPtrAbort, _param.destSN);
+            }
+            if (_param.destSN != null && _param.destSN.Length > 0 && _param.destServiceId != null && _param.destServiceId.Length > 0)
+            {
+                DLLProgram.Abort_serviceIdSNDestination(intPtrAbort, _param.destServiceId, _param.destSN);
+            }
+            if (_param.destServiceId != null && _param.destServiceId.Length > 0)
+            {
+                DLLProgram.Abort_serviceDestination(intPtrAbort, _param.destServiceId);
+            }
+            if (_param.destIp != null && _param.destIp.Length > 0 && _param.destPort != null && _param.destPort.Length > 0)
+            {
+                DLLProgram.Abort_terminalOnLan(intPtrAbort, _param.destIp, _param.destPort);
+            }
+            if (_param.destSerialPort != null && _param.destSerialPort.Length > 0)
+            {
+                DLLProgram.Abort_terminalOnUsb(intPtrAbort, _param.destSerialPort);
+                DLLProgram.Abort_terminalOnUart(intPtrAbort, _param.destSerialPort);
+            }
+            if (_param.destBtMac != null && _param.destBtMac.Length > 0)
+            {
+                DLLProgram.Abort_terminalOnBluetooth(intPtrAbort, _param.destBtMac);
+            }
         }
 
         public void Dispose()

@@ -95,6 +95,10 @@ namespace VeldaTec
             {
                 DLLProgram.AuthorizationAdjustment_transactionReference(intPtrAuthAdjustment, _param.transactionReference);
             }
+            if (_param.totalAmount != null && _param.totalAmount.Length > 0)
+            {
+                DLLProgram.AuthorizationAdjustment_totalAmount(intPtrAuthAdjustment, _param.totalAmount);
+            }
             if (_param.transactionType != null && _param.transactionType.Length > 0)
             {
                 DLLProgram.AuthorizationAdjustment_transactionTypeByString(intPtrAuthAdjustment, _param.transactionType);

@@ -169,12 +169,12 @@ namespace VeldaTec
             private string _acquirerIdentification;
             private string _poiReconciliationIdentification;
 
-            private ISO4217ActiveCurrency _Ccy;
-            private CardAccountType3Code _AcctTp;
-            private TransactionType _TxTp;
-            private TypeOfAmount8Code _AmtQlfr;
-            private ReconciliationType1Code _RcncltnTp;
-            private CardDataReadingCode _CrdDataEntryMd;
+            private ISO4217ActiveCurrency _Ccy = (ISO4217ActiveCurrency)(-1);
+            private CardAccountType3Code _AcctTp = (CardAccountType3Code)(-1);
+            private TransactionType _TxTp = (TransactionType)(-1);
+            private TypeOfAmount8Code _AmtQlfr = (TypeOfAmount8Code)(-1);
+            private ReconciliationType1Code _RcncltnTp = (ReconciliationType1Code)(-1);
+            private CardDataReadingCode _CrdDataEntryMd = (CardDataReadingCode)(-1);
 
             #region 目标端
             private string _destSN;          //目标端SN号

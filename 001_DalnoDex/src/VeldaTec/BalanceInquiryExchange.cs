@@ -104,6 +104,10 @@ namespace VeldaTec
             {
                 DLLProgram.BalanceInquiry_transactionReference(intPtrBalanceInquiry, _param.transactionReference);
             }
+            if (_param.totalAmount != null && _param.totalAmount.Length > 0)
+            {
+                DLLProgram.BalanceInquiry_totalAmount(intPtrBalanceInquiry, _param.totalAmount);
+            }
             if (_param.transactionType != null && _param.transactionType.Length > 0)
             {
                 DLLProgram.BalanceInquiry_transactionTypeByString(intPtrBalanceInquiry, _param.transactionType);

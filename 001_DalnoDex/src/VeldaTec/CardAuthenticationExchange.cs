@@ -103,6 +103,10 @@ namespace VeldaTec
             {
                 DLLProgram.CardAuthentication_transactionReference(intPtrCardAuthentication, _param.transactionReference);
             }
+            if (_param.totalAmount != null && _param.totalAmount.Length > 0)
+            {
+                DLLProgram.CardAuthentication_totalAmount(intPtrCardAuthentication, _param.totalAmount);
+            }
             if (_param.transactionType != null && _param.transactionType.Length > 0)
             {
                 DLLProgram.CardAuthentication_transactionTypeByString(intPtrCardAuthentication, _param.transactionType);

@@ -13,6 +13,33 @@ namespace VeldaTec
     {
         const string DllName = "DalnoDex.dll";
 
+        /// <summary>
+        /// Mono does not marshal an array of structs that hold strings into a managed callback, so
+        /// the discovery and service lists arrive as a pointer and are copied here, with the size
+        /// the callers' delegates declare, before their delegate sees them. The adapters stay
+        /// referenced while the library may call them.
+        /// </summary>
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+        private delegate void NativeListCallback(IntPtr list, ref int count);
+
+        private struct NativeListCallbacks
+        {
+            public NativeListCallback onList;
+        }
+
+        private static NativeListCallback discoveryAdapter;
+        private static NativeListCallback serviceListAdapter;
+
+        private static T[] ToArray<T>(IntPtr list, int size)
+        {
+            T[] items = new T[size];
+            for (int i = 0; i < size; i++)
+            {
+                items[i] = Marshal.PtrToStructure<T>(IntPtr.Add(list, i * Marshal.SizeOf<T>()));
+            }
+            return items;
+        }
+
         [DllImport(DllName, CallingConvention = CallingConvention.Cdecl)]
         [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool Abort_abortReason(IntPtr intPtr, string strIn);
@@ -38,12 +65,33 @@ namespace VeldaTec
         public static extern bool Abort_runInBackground(IntPtr intPtr, [MarshalAs(UnmanagedType.I1)] bool bIn);
 
         [DllImport(DllName, CallingConvention = CallingConvention.Cdecl)]
+        public static extern void Abort_serviceDestination(IntPtr intPtr, string strIn);
+
+        [DllImport(DllName, CallingConvention = CallingConvention.Cdecl)]
+        public static extern void Abort_serviceIdSNDestination(IntPtr intPtr, string strIn, string strIn2);
+
+        [DllImport(DllName, CallingConvention = CallingConvention.Cdecl)]
         [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool Abort_startAsyncExchange(IntPtr intPtr, ST_Abort_Callback_Func func);
 
         [DllImport(DllName, CallingConvention = CallingConvention.Cdecl)]
         [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool Abort_targetSN(IntPtr intPtr, StringBuilder strOut);
+
+        [DllImport(DllName, CallingConvention = CallingConvention.Cdecl)]
+        public static extern void Abort_terminal(IntPtr intPtr, string strIn);
+
+        [DllImport(DllName, CallingConvention = CallingConvention.Cdecl)]
+        public static extern void Abort_terminalOnBluetooth(IntPtr intPtr, string strIn);
+
+        [DllImport(DllName, CallingConvention = CallingConvention.Cdecl)]
+        public static extern void Abort_terminalOnLan(IntPtr intPtr, string strIn, string strIn2);
+
+        [DllImport(DllName, CallingConvention = CallingConvention.Cdecl)]
+        public static extern void Abort_terminalOnUart(IntPtr intPtr, string strIn);
+
+        [DllImport(DllName, CallingConvention = CallingConvention.Cdecl)]
+        public static extern void Abort_terminalOnUsb(IntPtr intPtr, string strIn);
 
         [DllImport(DllName, CallingConvention = CallingConvention.Cdecl)]
         [return: MarshalAs(UnmanagedType.I1)]
@@ -3041,13 +3089,33 @@ namespace VeldaTec
         [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool RetailerSettingManager_serviceIdSNDestination(IntPtr intPtr, string strIn, string strIn2);
 
-        [DllImport(DllName, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(DllName, CallingConvention = CallingConvention.Cdecl, EntryPoint = "RetailerSettingManager_showAllService")]
         [return: MarshalAs(UnmanagedType.I1)]
-        public static extern bool RetailerSettingManager_showAllService(IntPtr intPtr, ST_TerminalServiceInfo_Callback_Func func);
+        private static extern bool Native_showAllService(IntPtr intPtr, NativeListCallbacks func);
 
-        [DllImport(DllName, CallingConvention = CallingConvention.Cdecl)]
+        public static bool RetailerSettingManager_showAllService(IntPtr intPtr, ST_TerminalServiceInfo_Callback_Func func)
+        {
+            serviceListAdapter = (IntPtr list, ref int count) =>
+            {
+                TerminalServiceInfo[] items = ToArray<TerminalServiceInfo>(list, 1000);
+                func.onTerminalServiceInfo(items, ref count);
+            };
+            return Native_showAllService(intPtr, new NativeListCallbacks { onList = serviceListAdapter });
+        }
+
+        [DllImport(DllName, CallingConvention = CallingConvention.Cdecl, EntryPoint = "RetailerSettingManager_startDiscoverServices")]
         [return: MarshalAs(UnmanagedType.I1)]
-        public static extern bool RetailerSettingManager_startDiscoverServices(IntPtr intPtr, ST_DiscoverDeviceInfo_Callback_Func func);
+        private static extern bool Native_startDiscoverServices(IntPtr intPtr, NativeListCallbacks func);
+
+        public static bool RetailerSettingManager_startDiscoverServices(IntPtr intPtr, ST_DiscoverDeviceInfo_Callback_Func func)
+        {
+            discoveryAdapter = (IntPtr list, ref int count) =>
+            {
+                DiscoveredTerminalInfo[] items = ToArray<DiscoveredTerminalInfo>(list, 30);
+                func.onDiscoverDeviceInfo(items, ref count);
+            };
+            return Native_startDiscoverServices(intPtr, new NativeListCallbacks { onList = discoveryAdapter });
+        }
 
         [DllImport(DllName, CallingConvention = CallingConvention.Cdecl)]
         [return: MarshalAs(UnmanagedType.I1)]

@@ -40,7 +40,7 @@ namespace VeldaTec
             private bool _receiptReprintFlag = false;
             private string _documentQualifier = null;
             private string _orgTransactionType = null;
-            private TransactionType _orgTxTp;
+            private TransactionType _orgTxTp = (TransactionType)(-1);
 
             private string _destSN = null;
             private string _destServiceId = null;

@@ -98,6 +98,10 @@ namespace VeldaTec
             {
                 DLLProgram.Payment_transactionReference(intPtrPayment, _param.transactionReference);
             }
+            if (_param.totalAmount != null && _param.totalAmount.Length > 0)
+            {
+                DLLProgram.Payment_totalAmount(intPtrPayment, _param.totalAmount);
+            }
             if (_param.transactionType != null && _param.transactionType.Length > 0)
             {
                 // Text form of the transaction type. The numeric TxTp, if non-negative, is sent

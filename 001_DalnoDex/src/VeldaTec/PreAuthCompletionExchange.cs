@@ -154,6 +154,10 @@ namespace VeldaTec
             {
                 DLLProgram.PreAuthCompletion_transactionReference(intPtrPreAuthCompletion, _param.transactionReference);
             }
+            if (_param.totalAmount != null && _param.totalAmount.Length > 0)
+            {
+                DLLProgram.PreAuthCompletion_totalAmount(intPtrPreAuthCompletion, _param.totalAmount);
+            }
 
 
             if (_param.transactionType != null && (_param.transactionType.Length) > 0)

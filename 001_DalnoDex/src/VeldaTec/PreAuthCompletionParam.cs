@@ -155,12 +155,12 @@ namespace VeldaTec
             string _reconciliationType;
             string _acquirerIdentification;
             string _poiReconciliationIdentification;
-            ISO4217ActiveCurrency _Ccy;
-            CardAccountType3Code _AcctTp;
-            TransactionType _TxTp;
-            TypeOfAmount8Code _AmtQlfr;
-            ReconciliationType1Code _RcncltnTp;
-            CardDataReadingCode _CrdDataEntryMd;
+            ISO4217ActiveCurrency _Ccy = (ISO4217ActiveCurrency)(-1);
+            CardAccountType3Code _AcctTp = (CardAccountType3Code)(-1);
+            TransactionType _TxTp = (TransactionType)(-1);
+            TypeOfAmount8Code _AmtQlfr = (TypeOfAmount8Code)(-1);
+            ReconciliationType1Code _RcncltnTp = (ReconciliationType1Code)(-1);
+            CardDataReadingCode _CrdDataEntryMd = (CardDataReadingCode)(-1);
             string _destSN;
             string _destServiceId;
             string _destIp;

@@ -126,6 +126,10 @@ namespace VeldaTec
             {
                 DLLProgram.PreAuth_transactionReference(intPtrPreAuth, _param.transactionReference);
             }
+            if (_param.totalAmount != null && _param.totalAmount.Length > 0)
+            {
+                DLLProgram.PreAuth_totalAmount(intPtrPreAuth, _param.totalAmount);
+            }
             
             if (_param.transactionType != null && _param.transactionType.Length > 0)
             {

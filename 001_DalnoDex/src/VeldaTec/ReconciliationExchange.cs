@@ -118,6 +118,10 @@ namespace VeldaTec
             {
                 DLLProgram.Reconciliation_transactionReference(intPtrReconciliation, _param.transactionReference);
             }
+            if (_param.totalAmount != null && _param.totalAmount.Length > 0)
+            {
+                DLLProgram.Reconciliation_totalAmount(intPtrReconciliation, _param.totalAmount);
+            }
             if (_param.transactionType != null && _param.transactionType.Length > 0)
             {
                 DLLProgram.Reconciliation_transactionTypeByString(intPtrReconciliation, _param.transactionType);

@@ -112,6 +112,10 @@ namespace VeldaTec
             {
                 DLLProgram.Refund_transactionReference(intPtrRefund, _param.transactionReference);
             }
+            if (_param.totalAmount != null && _param.totalAmount.Length > 0)
+            {
+                DLLProgram.Refund_totalAmount(intPtrRefund, _param.totalAmount);
+            }
             if (_param.transactionType != null && _param.transactionType.Length > 0)
             {
                 DLLProgram.Refund_transactionTypeByString(intPtrRefund, _param.transactionType);

@@ -116,6 +116,10 @@ namespace VeldaTec
             {
                 DLLProgram.Reversal_requestedAmount(intPtrReversal, _param.requestedAmount);
             }
+            if ((null != _param.totalAmount) && (_param.totalAmount.Length > 0))
+            {
+                DLLProgram.Reversal_totalAmount(intPtrReversal, _param.totalAmount);
+            }
 
             if ((null != _param.gratuity) && (_param.gratuity.Length > 0))
             {

@@ -158,12 +158,12 @@ namespace VeldaTec
             private string _poiReconciliationIdentification = null;
 
             // Secured
-            private ISO4217ActiveCurrency _Ccy;                 // 通貨タイプ
-            private CardAccountType3Code _AcctTp;                 // カード種別
-            private TransactionType _TxTp;                 // POSからのメッセージタイプ
-            private TypeOfAmount8Code _AmtQlfr;                     // AOC
-            private ReconciliationType1Code _RcncltnTp;    // 初回要求・再開
-            private CardDataReadingCode _CrdDataEntryMd;        // FT
+            private ISO4217ActiveCurrency _Ccy = (ISO4217ActiveCurrency)(-1);                 // 通貨タイプ
+            private CardAccountType3Code _AcctTp = (CardAccountType3Code)(-1);                 // カード種別
+            private TransactionType _TxTp = (TransactionType)(-1);                 // POSからのメッセージタイプ
+            private TypeOfAmount8Code _AmtQlfr = (TypeOfAmount8Code)(-1);                     // AOC
+            private ReconciliationType1Code _RcncltnTp = (ReconciliationType1Code)(-1);    // 初回要求・再開
+            private CardDataReadingCode _CrdDataEntryMd = (CardDataReadingCode)(-1);        // FT
 
             // UID16397 2019/04/26 Add New Test Enviorenment  Start
             private string  _destSN=null;                /**< 宛先のシリアル番号   */

@@ -1,0 +1,199 @@
+using VeldaTec;
+using Xunit;
+
+namespace VeldaTec.Tests
+{
+    public class FinancialServiceTests
+    {
+        private readonly FinancialService service = RetailerManager.GetInstance().ProvideFinancialService();
+
+        private stPaymentResult Pay(string amount)
+        {
+            var w = new Waiter<stPaymentResult>();
+            var param = PaymentParam.NewBuilder().totalAmount(amount).currency(ISO4217ActiveCurrency.EUR)
+                .transactionReference(Stand.Reference()).merchantIdentificationName("Shop").Build();
+            var id = service.NewPaymentExchange(param).StartAsyncExchange(
+                new ST_Payment_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+            var result = w.Result();
+            Assert.Equal(id, result.exchangeIdentification);
+            return result;
+        }
+
+        private stPreAuthResult PreAuth(string amount)
+        {
+            var w = new Waiter<stPreAuthResult>();
+            var param = PreAuthParam.NewBuilder().totalAmount(amount).currency(ISO4217ActiveCurrency.USD)
+                .transactionReference(Stand.Reference()).Build();
+            service.NewPreAuthExchange(param).StartAsyncExchange(new ST_PreAuth_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+            return w.Result();
+        }
+
+        [Fact]
+        public void PaymentIsApprovedWithItsAmountCurrencyAndMaskedPan()
+        {
+            var result = Pay("12.34");
+
+            Assert.Equal("SUCC", result.response);
+            Assert.Equal("12.34", result.totalAmount);
+            Assert.Equal("EUR", result.currency);
+            Assert.Equal("CRDP", result.transactionType);
+            Assert.Equal("476173******0010", result.maskedPAN);
+            Assert.Equal("DX0001", result.recipientPartyIdentification);
+        }
+
+        [Fact]
+        public void PaymentWithReceiptConstructGetsOneReceiptAnEntry()
+        {
+            var w = new Waiter<stPaymentResult>();
+            var receipts = new[] { new MsgDisplayCapabilities { destination = "CUST", availableFormat = "TEXT" },
+                new MsgDisplayCapabilities { destination = "CSHR", availableFormat = "TEXT" } };
+            var param = PaymentParam.NewBuilder().totalAmount("3.00").currency("GBP").transactionReference("R-77")
+                .merchantIdentificationName("Shop").receiptConstruct(receipts, 2).Build();
+            service.NewPaymentExchange(param).StartAsyncExchange(new ST_Payment_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+            var result = w.Result();
+
+            Assert.Equal("GBP", result.currency);
+            Assert.Equal(2, result.receiptsNum);
+            Assert.Equal("CSHR", result.printReceipts[1].documentQualifier);
+            Assert.Equal("Shop 3.00 GBP REF R-77", result.printReceipts[0].messageContent);
+        }
+
+        [Theory]
+        [InlineData("0")]
+        [InlineData("-5.00")]
+        [InlineData("12,34")]
+        [InlineData("")]
+        public void PaymentOfAnAmountThatIsNotAPositiveDecimalIsDeclined(string amount)
+        {
+            var result = Pay(amount);
+
+            Assert.Equal("FAIL", result.response);
+            Assert.Equal("Invalid amount", result.responseReason);
+        }
+
+        [Fact]
+        public void PreAuthAndItsCompletionAreApproved()
+        {
+            var preAuth = PreAuth("50.00");
+            Assert.Equal("SUCC", preAuth.response);
+            Assert.Equal("RESA", preAuth.transactionType);
+
+            var w = new Waiter<stPreAuthCompletionResult>();
+            var param = PreAuthCompletionParam.NewBuilder().totalAmount("45.00").transactionReference(Stand.Reference())
+                .orgTransactionReference(preAuth.transactionReference).Build();
+            service.NewPreAuthCompletionExchange(param).StartAsyncExchange(
+                new ST_PreAuthCompletion_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+            var completion = w.Result();
+
+            Assert.Equal("SUCC", completion.response);
+            Assert.Equal("45.00", completion.authorisedAmount);
+            Assert.Equal("USD", completion.currency);
+        }
+
+        [Fact]
+        public void RefundOfAStoredPaymentIsApprovedAndOfAnUnknownOneDeclined()
+        {
+            var payment = Pay("20.00");
+            foreach (var original in new[] { payment.transactionReference, "NO-SUCH-REFERENCE" })
+            {
+                var w = new Waiter<stRefundResult>();
+                var param = RefundParam.NewBuilder().totalAmount("5.00").currency(ISO4217ActiveCurrency.EUR)
+                    .transactionReference(Stand.Reference()).orgTransactionReference(original).Build();
+                service.NewRefundExchange(param).StartAsyncExchange(new ST_Refund_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+                var refund = w.Result();
+
+                Assert.Equal(original == payment.transactionReference ? "SUCC" : "FAIL", refund.response);
+                Assert.Equal(original, refund.orgTransactionReference);
+            }
+        }
+
+        [Fact]
+        public void ReversalTakesTheOriginalsAmount()
+        {
+            var payment = Pay("7.50");
+            var w = new Waiter<stReversalResult>();
+            var param = ReversalParam.NewBuilder().transactionReference(Stand.Reference())
+                .orgTransactionReference(payment.transactionReference).Build();
+            service.NewReversalExchange(param).StartAsyncExchange(new ST_Reversal_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+            var reversal = w.Result();
+
+            Assert.Equal("SUCC", reversal.response);
+            Assert.Equal("7.50", reversal.totalAmount);
+            Assert.Equal("EUR", reversal.currency);
+        }
+
+        [Fact]
+        public void AuthAdjustmentOfAStoredPreAuthIsApproved()
+        {
+            var preAuth = PreAuth("30.00");
+            var w = new Waiter<stAuthorizationAdjustmentResult>();
+            var param = AuthorizationAdjustmentParam.NewBuilder().totalAmount("35.00").requestedAmount("5.00")
+                .transactionReference(Stand.Reference()).orgTransactionReference(preAuth.transactionReference).Build();
+            service.NewAuthAdjustmentExchange(param).StartAsyncExchange(
+                new ST_AuthorizationAdjustment_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+            var adjustment = w.Result();
+
+            Assert.Equal("SUCC", adjustment.response);
+            Assert.Equal("5.00", adjustment.requestedAmount);
+            Assert.Equal("35.00", adjustment.authorisedAmount);
+        }
+
+        [Fact]
+        public void BalanceInquiryAnswersTheBalanceLessWhatWasApproved()
+        {
+            decimal Balance()
+            {
+                var w = new Waiter<stBalanceInquiryResult>();
+                service.NewBalanceInquiryExchange(BalanceInquiryParam.NewBuilder().currency("EUR").Build())
+                    .StartAsyncExchange(new ST_BalanceInquiry_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+                var result = w.Result();
+                Assert.Equal("VISA", result.cardBrand);
+                return decimal.Parse(result.currentBalance, System.Globalization.CultureInfo.InvariantCulture);
+            }
+
+            var before = Balance();
+            Pay("10.25");
+            Pay("abc");
+
+            Assert.Equal(before - 10.25m, Balance());
+        }
+
+        [Fact]
+        public void CardAuthenticationReturnsTheMaskedPanBrandAndAToken()
+        {
+            var w = new Waiter<stCardAuthenticationResult>();
+            service.NewCardAuthenticationExchange(CardAcquisitionParam.NewBuilder().transactionReference("C-1").Build())
+                .StartAsyncExchange(new ST_CardAuthentication_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+            var result = w.Result();
+
+            Assert.Equal("SUCC", result.response);
+            Assert.Equal("476173******0010", result.maskedPAN);
+            Assert.Equal("VISA", result.cardBrand);
+            Assert.StartsWith("TK", result.tokenIdentification);
+        }
+
+        [Fact]
+        public void ReconciliationTotalsWhatSettledSinceTheLastOne()
+        {
+            stReconciliationResult Reconcile()
+            {
+                var w = new Waiter<stReconciliationResult>();
+                service.NewReconciliationExchange(ReconciliationParam.NewBuilder().reconciliationType(ReconciliationType1Code.SREC).Build())
+                    .StartAsyncExchange(new ST_Reconciliation_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+                return w.Result();
+            }
+
+            Reconcile();
+            Pay("1.10");
+            Pay("2.20");
+            var result = Reconcile();
+
+            Assert.Equal("SREC", result.reconciliationType);
+            Assert.Equal(1, result.transTotalsSetsNum);
+            Assert.Equal("VISA", result.transTotalsSets[0].brand);
+            Assert.Equal("3.30", result.transTotalsSets[0].transTotals[0].totalAmount);
+            Assert.Equal("2", result.transTotalsSets[0].transTotals[0].totalNum);
+            Assert.Equal(0, Reconcile().transTotalsSetsNum);
+        }
+    }
+}

@@ -225,90 +225,82 @@ namespace SaleSystemDemo
             // 
             // buttonStartDiscover
             // 
-            this.buttonStartDiscover.Location = new System.Drawing.Point(345, 12);
+            this.buttonStartDiscover.Location = new System.Drawing.Point(800, 12);
             this.buttonStartDiscover.Name = "buttonStartDiscover";
             this.buttonStartDiscover.Size = new System.Drawing.Size(140, 31);
             this.buttonStartDiscover.TabIndex = 0;
             this.buttonStartDiscover.Text = "Start Discover";
             this.buttonStartDiscover.UseVisualStyleBackColor = true;
-            this.buttonStartDiscover.Visible = false;
             this.buttonStartDiscover.Click += new System.EventHandler(this.ButtonStartDiscover_Click);
             // 
             // buttonStopDiscover
             // 
-            this.buttonStopDiscover.Location = new System.Drawing.Point(345, 47);
+            this.buttonStopDiscover.Location = new System.Drawing.Point(800, 47);
             this.buttonStopDiscover.Name = "buttonStopDiscover";
             this.buttonStopDiscover.Size = new System.Drawing.Size(140, 31);
             this.buttonStopDiscover.TabIndex = 0;
             this.buttonStopDiscover.Text = "Stop Discover";
             this.buttonStopDiscover.UseVisualStyleBackColor = true;
-            this.buttonStopDiscover.Visible = false;
             this.buttonStopDiscover.Click += new System.EventHandler(this.ButtonStopDiscover_Click);
             // 
             // buttonShowAllService
             // 
-            this.buttonShowAllService.Location = new System.Drawing.Point(345, 82);
+            this.buttonShowAllService.Location = new System.Drawing.Point(800, 82);
             this.buttonShowAllService.Name = "buttonShowAllService";
             this.buttonShowAllService.Size = new System.Drawing.Size(140, 31);
             this.buttonShowAllService.TabIndex = 0;
             this.buttonShowAllService.Text = "ShowAllService";
             this.buttonShowAllService.UseVisualStyleBackColor = true;
-            this.buttonShowAllService.Visible = false;
             this.buttonShowAllService.Click += new System.EventHandler(this.ButtonShowAllService_Click);
             // 
             // buttonServicePayment
             // 
-            this.buttonServicePayment.Location = new System.Drawing.Point(345, 117);
+            this.buttonServicePayment.Location = new System.Drawing.Point(800, 117);
             this.buttonServicePayment.Name = "buttonServicePayment";
             this.buttonServicePayment.Size = new System.Drawing.Size(140, 31);
             this.buttonServicePayment.TabIndex = 0;
             this.buttonServicePayment.Text = "Service Payment";
             this.buttonServicePayment.UseVisualStyleBackColor = true;
-            this.buttonServicePayment.Visible = false;
             this.buttonServicePayment.Click += new System.EventHandler(this.ButtonServicePayment_Click);
             // 
             // buttonAddressPayment
             // 
-            this.buttonAddressPayment.Location = new System.Drawing.Point(345, 152);
+            this.buttonAddressPayment.Location = new System.Drawing.Point(800, 152);
             this.buttonAddressPayment.Name = "buttonAddressPayment";
             this.buttonAddressPayment.Size = new System.Drawing.Size(140, 31);
             this.buttonAddressPayment.TabIndex = 0;
             this.buttonAddressPayment.Text = "Address Payment";
             this.buttonAddressPayment.UseVisualStyleBackColor = true;
-            this.buttonAddressPayment.Visible = false;
             this.buttonAddressPayment.Click += new System.EventHandler(this.ButtonAddressPayment_Click);
             // 
             // buttonSetConnectionMethod
             // 
-            this.buttonSetConnectionMethod.Location = new System.Drawing.Point(345, 187);
+            this.buttonSetConnectionMethod.Location = new System.Drawing.Point(800, 187);
             this.buttonSetConnectionMethod.Name = "buttonSetConnectionMethod";
             this.buttonSetConnectionMethod.Size = new System.Drawing.Size(140, 31);
             this.buttonSetConnectionMethod.TabIndex = 0;
             this.buttonSetConnectionMethod.Text = "Set Connection Method";
             this.buttonSetConnectionMethod.UseVisualStyleBackColor = true;
-            this.buttonSetConnectionMethod.Visible = false;
             this.buttonSetConnectionMethod.Click += new System.EventHandler(this.ButtonSetConnectionMethod_Click);
             // 
             // buttonDefautSN
             // 
-            this.buttonDefautSN.Location = new System.Drawing.Point(345, 222);
+            this.buttonDefautSN.Location = new System.Drawing.Point(800, 222);
             this.buttonDefautSN.Name = "buttonDefautSN";
             this.buttonDefautSN.Size = new System.Drawing.Size(140, 31);
             this.buttonDefautSN.TabIndex = 0;
             this.buttonDefautSN.Text = "Global Settings SN";
             this.buttonDefautSN.UseVisualStyleBackColor = true;
-            this.buttonDefautSN.Visible = false;
             this.buttonDefautSN.Click += new System.EventHandler(this.ButtonDefautSN_Click);
             // 
             // buttonDefaultAddress
             // 
-            this.buttonDefaultAddress.Location = new System.Drawing.Point(345, 257);
+            this.buttonDefaultAddress.Location = new System.Drawing.Point(800, 257);
             this.buttonDefaultAddress.Name = "buttonDefaultAddress";
             this.buttonDefaultAddress.Size = new System.Drawing.Size(140, 31);
             this.buttonDefaultAddress.TabIndex = 0;
             this.buttonDefaultAddress.Text = "Global Address";
             this.buttonDefaultAddress.UseVisualStyleBackColor = true;
-            this.buttonDefaultAddress.Visible = false;
             this.buttonDefaultAddress.Click += new System.EventHandler(this.ButtonDefaultAddress_Click);
             // 
             // buttonSetPreferSN
@@ -324,42 +316,39 @@ namespace SaleSystemDemo
             // 
             // buttonChooseRememberStrategy
             // 
-            this.buttonChooseRememberStrategy.Location = new System.Drawing.Point(345, 294);
+            this.buttonChooseRememberStrategy.Location = new System.Drawing.Point(800, 294);
             this.buttonChooseRememberStrategy.Name = "buttonChooseRememberStrategy";
             this.buttonChooseRememberStrategy.Size = new System.Drawing.Size(140, 31);
             this.buttonChooseRememberStrategy.TabIndex = 0;
             this.buttonChooseRememberStrategy.Text = "Remember strategy";
             this.buttonChooseRememberStrategy.UseVisualStyleBackColor = true;
-            this.buttonChooseRememberStrategy.Visible = false;
             this.buttonChooseRememberStrategy.Click += new System.EventHandler(this.ButtonChooseRememberStrategy_Click);
             // 
             // buttonWhiteList
             // 
-            this.buttonWhiteList.Location = new System.Drawing.Point(345, 367);
+            this.buttonWhiteList.Location = new System.Drawing.Point(800, 367);
             this.buttonWhiteList.Name = "buttonWhiteList";
             this.buttonWhiteList.Size = new System.Drawing.Size(140, 31);
             this.buttonWhiteList.TabIndex = 0;
             this.buttonWhiteList.Text = "White List";
             this.buttonWhiteList.UseVisualStyleBackColor = true;
-            this.buttonWhiteList.Visible = false;
             this.buttonWhiteList.Click += new System.EventHandler(this.ButtonWhiteList_Click);
             // 
             // buttonClearSettingOption
             // 
-            this.buttonClearSettingOption.Location = new System.Drawing.Point(345, 328);
+            this.buttonClearSettingOption.Location = new System.Drawing.Point(800, 328);
             this.buttonClearSettingOption.Name = "buttonClearSettingOption";
             this.buttonClearSettingOption.Size = new System.Drawing.Size(140, 31);
             this.buttonClearSettingOption.TabIndex = 2;
             this.buttonClearSettingOption.Text = "ClearSettingOption";
             this.buttonClearSettingOption.UseVisualStyleBackColor = true;
-            this.buttonClearSettingOption.Visible = false;
             this.buttonClearSettingOption.Click += new System.EventHandler(this.ButtonClearSettingOption_Click);
             // 
             // Form1
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(800, 451);
+            this.ClientSize = new System.Drawing.Size(955, 451);
             this.Controls.Add(this.buttonClearSettingOption);
             this.Controls.Add(this.richTextBoxRecv);
             this.Controls.Add(this.richTextBoxSend);

@@ -1475,7 +1475,7 @@ namespace SaleSystemDemo
             CReversalClass.reversalReason("Customer Cancel");
             CReversalClass.acquireManagerPwd("123456");
 
-            ST_Reversal_Callback_Func ReversalCallBacks= new ST_Reversal_Callback_Func();
+            this.ReversalCallBacks = new ST_Reversal_Callback_Func();
             ReversalCallBacks.onError = HandleReversalError;
             ReversalCallBacks.onResult = HandleReversalResult;
 

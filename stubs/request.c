@@ -22,6 +22,12 @@ const char SERVICE_TYPES[] = "CARD_PAYMENT CASH_PAYMENT SCAN_CODE_PAYMENT QR_COD
     "CLEAR_REVERSAL_FLAG RECONCILIATION BALANCE_INQUIRY VICE_DISPLAY DISPLAY CASTING AD_DISPLAY ABORT_NFC_TAG "
     "ABORT_DISPLAY_TAG PRINTER INPUT NFC_TAG TTS VOICE PASS_THROUGH EVENT_NOTIFICATION INIT_CARD_READER CARD_READER_APDU "
     "POWER_OFF_CARD_READER ACTIVATE_CARD_BRAND";
+/* What the service list calls each of SERVICE_TYPES, in the same order. */
+const char SERVICE_CODES[] = "Purchase,Cash Purchase,Scan Code Purchase,QR Code Purchase,Refund,Reversal,PreAuth,"
+    "PreAuth Completion,Message Status,Reprint,Transmit Message,Auth Adjustment,Tip Adjustment,Card Auth,Abort,"
+    "Clear Reversal Flag,Reconciliation,BalanceInquiry,Vice Display,Display,Casting,AD Display,AbortNFCTag,AbortDisplayTag,"
+    "Printer,Input,NFCTag,Tts,Voice,PassThrough,EventNotification,InitCardReader,CardReaderAPDU,PowerOffCardReader,"
+    "Activate Card Brand";
 static const char ACCOUNT_TYPES[] = "CTDP CHCK CRDT CURR CDBT DFLT EPRS HEQL ISTL INVS LCDT MBNW MNMK MNMC MTGL RTRM RVLV "
     "SVNG STBD UVRL PRPD FLTC EBTC EBTF EBTCS EBTCW";
 static const char AMOUNT_QUALIFIERS[] = "ACTL ESTM MAXI DFAM RPLT INCR DECR RESD";
@@ -29,18 +35,19 @@ static const char ENTRY_MODES[] = "TAGC PHYS BRCD MGST CICC DFLE CTLS ECTL CDFL 
 static const char RECONCILIATION_TYPES[] = "AREC ASYN PREC SREC";
 static const char ATTENDANCE_CONTEXTS[] = "ATTD SATT UATT";
 
-/* The value-th word of a space-separated table, or NULL when there is none (negative: no code). */
+/* The value-th word of a table separated by spaces (or, where it has any, by commas), or NULL when
+   there is none (negative: no code). */
 const char *code_name(const char *table, int value, char *out)
 {
-    const char *p = table;
+    const char *p = table, *separator = strchr(table, ',') ? "," : " ";
     for (int i = 0; value >= 0 && *p; i++) {
-        size_t n = strcspn(p, " ");
+        size_t n = strcspn(p, separator);
         if (i == value) {
             memcpy(out, p, n);
             out[n] = 0;
             return out;
         }
-        p += n + (p[n] == ' ');
+        p += n + (p[n] != 0);
     }
     return NULL;
 }
@@ -212,6 +219,18 @@ STR(MessageStatus, additionalSaleData) STR(MessageStatus, documentQualifier) STR
 STR(MessageStatus, orgExchangeIdentification) STR(MessageStatus, orgTransactionReference)
 STR(MessageStatus, transactionReference) STR_AS(MessageStatus, orgTransactionTypeByString, "orgTransactionType")
 CODE(MessageStatus, orgTransactionType, TRANSACTION_TYPES) FLAG(MessageStatus, receiptReprintFlag)
+
+/* DalnoDex names the receipts to reprint as a list; they are kept as one comma-separated value. */
+typedef struct { char Content[64]; } OutputTarget;
+EXPORT bool MessageStatus_documentQualifiers(Req *r, const OutputTarget *targets, int count)
+{
+    char joined[64 * 8 + 8] = "";
+    for (int i = 0; targets && i < count && i < 8; i++) {
+        if (i) strcat(joined, ",");
+        strncat(joined, targets[i].Content, 63);
+    }
+    return set_str(r, "documentQualifier", joined);
+}
 
 COMMON(Display, DISPLAY)
 STR(Display, format) STR(Display, messageContent) STR(Display, messageDestination) STR(Display, minimumDisplayTime)

@@ -52,7 +52,8 @@ static const Terminal *find(const char *sn, const char *link, const char *addres
     int count;
     const Terminal *all = terminals(&count);
     for (int i = 0; i < count; i++)
-        if ((!sn || !strcmp(all[i].sn, sn)) && (!link || (!strcmp(all[i].link, link) && !strcmp(all[i].address, address))))
+        if ((!sn || !strcmp(all[i].sn, sn)) && (!link || (!strcmp(all[i].link, link) &&
+                (!strcmp(all[i].address, address) || !strcmp(address, "AUTO")))))
             return &all[i];
     return NULL;
 }
@@ -191,8 +192,9 @@ SETTER(chooseRememberStrategy, const char *words)
 }
 
 SETTER(clearRememberOption, const char *sn) { LOCKED(forget(sn)); }
+/* ServiceTypes ALL (35) clears what was remembered for every service. */
 SETTER(clearRememberOptionBySerivceType, int type)
-    { LOCKED(if (type >= 0 && type < 40) rememberedByService[type][0] = 0); }
+    { LOCKED(for (int i = 0; i < 40; i++) if (i == type || type == 35) rememberedByService[i][0] = 0); }
 
 /* ServiceCategory: financial, administrative, system, device, general, unknown; by request kind. */
 SETTER(clearRememberOptionBySerivceCategory, int category)
@@ -203,6 +205,16 @@ SETTER(clearRememberOptionBySerivceCategory, int category)
 }
 
 SETTER(enableConnectMethod, int method) { if (method < 1 || method > 4) return false; LOCKED(connectionMethods |= 1u << method); }
+/* The list names every method this process may use, so it replaces the ones enabled before. */
+SETTER(enableConnectMethods, const int *methods, int count)
+{
+    unsigned mask = 0;
+    for (int i = 0; i < count; i++) {
+        if (!methods || methods[i] < 1 || methods[i] > 4) return false;
+        mask |= 1u << methods[i];
+    }
+    LOCKED(connectionMethods = mask);
+}
 SETTER(isShowRememrberOption, bool show) { LOCKED(showRememberOption = show); }
 SETTER(isShowSettingOption, bool show) { LOCKED(showSettingOption = show); }
 
@@ -278,12 +290,16 @@ SETTER(showAllService, ServiceListCallback callback)
         for (const char *p = strcmp(all[i].services, "ALL") ? all[i].services : SERVICE_TYPES; *p && n < 1000; ) {
             size_t len = strcspn(p, ", ");
             ServiceInfo *s = &services[n++];
+            char name[64], code[64];
+            int type = 0;
+            snprintf(name, sizeof name, "%.*s", (int)len, p);
+            while (code_name(SERVICE_TYPES, type, code) && strcmp(code, name)) type++;
             strcpy(s->sn, all[i].sn);
-            snprintf(s->serviceType, 32, "%.*s", (int)len, p);
+            snprintf(s->serviceType, 32, "%s", code_name(SERVICE_CODES, type, code) ? code : name);
             strcpy(s->serviceTypeName, s->serviceType);
             snprintf(s->packageName, 64, "stand-in.%s", all[i].model);
-            snprintf(s->serviceId, 64, "%.*s", (int)len, p);
-            snprintf(s->serviceName, 64, "%s %.*s", all[i].alias, (int)len, p);
+            strcpy(s->serviceId, name);
+            snprintf(s->serviceName, 64, "%s %s", all[i].alias, s->serviceType);
             p += len + (p[len] != 0);
         }
     }

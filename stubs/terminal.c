@@ -385,7 +385,7 @@ static void *run(void *arg)
     Exchange *x = arg;
     const char *delay = getenv("DALNODEX_STUB_DELAY_MS");
     long left = delay ? atol(delay) : 0;
-    notify_event(x->id, get(x->req, "cashierIdentification"), "BEGT", x->terminal ? x->terminal->sn : "");
+    notify_event(x->id, get(x->req, "cashierIdentification"), "ONPR", x->terminal ? x->terminal->sn : "");
     for (; left > 0 && !x->aborted; left -= 10) usleep(10000);
     pthread_mutex_lock(&lock);
     for (Exchange **p = &inProgress; *p; p = &(*p)->next)
@@ -394,7 +394,7 @@ static void *run(void *arg)
     if (x->aborted) x->code = 1004, x->msg = "The exchange was aborted";
     if (x->terminal && !x->aborted) deliver(x);
     else if (x->cb.onError) ((ErrorCallback)x->cb.onError)(x->code, x->msg);
-    notify_event(x->id, get(x->req, "cashierIdentification"), "ENDT", x->terminal ? x->terminal->sn : "");
+    notify_event(x->id, get(x->req, "cashierIdentification"), "COMP", x->terminal ? x->terminal->sn : "");
     free_request(x->req);
     free(x);
     return NULL;

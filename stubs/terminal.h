@@ -84,7 +84,7 @@ bool set_code(Req *r, const char *name, const char *table, int value);
 void clear_request(Req *r);
 Req *copy_request(const Req *r);
 void free_request(Req *r);
-extern const char TRANSACTION_TYPES[], CURRENCIES[], SERVICE_TYPES[];
+extern const char TRANSACTION_TYPES[], CURRENCIES[], SERVICE_TYPES[], SERVICE_CODES[];
 const char *code_name(const char *table, int value, char *out);
 
 /* terminal.c */

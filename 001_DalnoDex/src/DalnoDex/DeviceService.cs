@@ -56,14 +56,14 @@ public sealed class DeviceService
 
         foreach (var item in param.DisplayContents)
         {
-            if (item.Format == ActionMessageFormat.Unknown)
+            if (item.Format == OutputFormatCode.Unspecified)
             {
                 throw new ArgumentException(
                     "ActionMessageParam.Format is required.",
                     nameof(param));
             }
 
-            if (item.MessageDestination == ActionMessageDestination.Unknown)
+            if (item.MessageDestination == ReceiptOutputTarget.Unspecified)
             {
                 throw new ArgumentException(
                     "ActionMessageParam.MessageDestination is required.",

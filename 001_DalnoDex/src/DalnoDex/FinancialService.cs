@@ -71,7 +71,7 @@ public sealed class FinancialService
         {
             if (capability is null)
                 throw new ArgumentException("PaymentParam.ReceiptConstruct cannot contain null values.", nameof(param));
-            if (capability.Destination == MsgPrinterDestination.Unknown || capability.AvailableFormat == MsgPrintFormat.Unknown)
+            if (capability.Destination == ReceiptOutputTarget.Unspecified || capability.AvailableFormat == MsgCapabilityOutputFormatCode.Unspecified)
             {
                 throw new ArgumentException(
                     "PaymentParam.ReceiptConstruct requires a destination and available format.",
@@ -161,7 +161,7 @@ public sealed class FinancialService
             param.OrgTransactionReference,
             $"{nameof(ReversalParam)}.{nameof(ReversalParam.OrgTransactionReference)}",
             nameof(param));
-        if (param.ReversalReason == ReversalReasonCode.Unknown)
+        if (param.ReversalReason == ReversalReasonCode.Unspecified)
             throw new ArgumentException($"{nameof(ReversalParam)}.{nameof(ReversalParam.ReversalReason)} is required.", nameof(param));
         return new ReversalExchange(param);
     }

@@ -27,7 +27,7 @@ namespace DalnoDex
             var uniqueMethods = new HashSet<ConnectionMethod>();
             foreach (var method in methods)
             {
-                if (method < ConnectionMethod.USB || method > ConnectionMethod.SERIAL_PORT)
+                if (method < ConnectionMethod.USB || method > ConnectionMethod.UART)
                 {
                     return false;
                 }
@@ -188,7 +188,7 @@ namespace DalnoDex
         /// </summary>
         public static bool ClearRememberOptions(ServiceCategory category)
         {
-            if (category < ServiceCategory.ALL_UNKNOWN || category > ServiceCategory.ACTIVATE_CARD)
+            if (category < ServiceCategory.FINANCIAL || category > ServiceCategory.UNKNOWN)
             {
                 return false;
             }
@@ -461,12 +461,12 @@ namespace DalnoDex
 
         private static bool IsValidServiceType(ServiceTypes value)
         {
-            return value >= ServiceTypes.CARD_PAYMENT && value <= ServiceTypes.UNKNOWN;
+            return value >= ServiceTypes.CARD_PAYMENT && value <= ServiceTypes.ALL;
         }
 
         private static ServiceTypes FromServiceTypeCode(string value)
         {
-            for (var i = (int)ServiceTypes.CARD_PAYMENT; i <= (int)ServiceTypes.UNKNOWN; i++)
+            for (var i = (int)ServiceTypes.CARD_PAYMENT; i <= (int)ServiceTypes.ALL; i++)
             {
                 var serviceType = (ServiceTypes)i;
                 if (string.Equals(value, ToServiceTypeCode(serviceType), StringComparison.Ordinal))

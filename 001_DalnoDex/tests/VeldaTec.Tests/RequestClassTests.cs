@@ -260,7 +260,7 @@ namespace VeldaTec.Tests
             for (int wait = 0; wait < 50 && Mine().Count < 2; wait++) System.Threading.Thread.Sleep(100);
             {
                 var mine = Mine();
-                Assert.Equal(new[] { "BEGT", "ENDT" }, mine.ConvertAll(e => e.EventToNotify2Code));
+                Assert.Equal(new[] { "ONPR", "COMP" }, mine.ConvertAll(e => e.EventToNotify2Code));
                 Assert.Equal("DX0001", mine[0].initiatingPartyIdentification);
                 Assert.NotEmpty(mine[0].eventTime);
             }

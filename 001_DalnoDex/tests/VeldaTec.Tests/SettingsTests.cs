@@ -50,7 +50,7 @@ namespace VeldaTec.Tests
             Assert.Equal("DX0001", found[0].sn);
             Assert.Equal("127.0.0.1:9001", found[0].address);
             Assert.Equal((int)ConnectionMethod.LAN, found[0].commtype);
-            Assert.Contains(services, s => s.sn == "DX0001" && s.serviceType == "CARD_PAYMENT");
+            Assert.Contains(services, s => s.sn == "DX0001" && s.serviceType == "Purchase" && s.serviceId == "CARD_PAYMENT");
         }
 
         [Fact]

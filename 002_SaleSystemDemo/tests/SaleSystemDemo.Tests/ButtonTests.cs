@@ -184,7 +184,7 @@ namespace SaleSystemDemo.Tests
         {
             Pay();
 
-            Assert.Contains("EventToNotify", app.Received("EventToNotify2Code:ENDT"));
+            Assert.Contains("EventToNotify", app.Received("EventToNotify2Code:COMP"));
         }
 
         [Fact]
@@ -207,7 +207,7 @@ namespace SaleSystemDemo.Tests
         {
             app.Click("ShowAllService");
 
-            Assert.Contains("serviceId:CARD_PAYMENT", app.Received("serviceType:NFC_TAG"));
+            Assert.Contains("serviceId:CARD_PAYMENT", app.Received("serviceType:NFCTag"));
         }
 
         [Fact]

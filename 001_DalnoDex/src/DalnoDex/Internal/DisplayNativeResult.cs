@@ -5,6 +5,8 @@ namespace DalnoDex.Internal
 {
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
     delegate void DisplayResultCallback(DisplayNativeResult result);
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+    delegate void DisplayErrorCallback(int code, string msg);
     struct DisplayNativeResult
     {
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]

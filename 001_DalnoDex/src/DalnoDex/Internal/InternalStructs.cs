@@ -17,6 +17,9 @@ namespace DalnoDex.Internal
 	[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
 	internal delegate void PaymentResultCallback(PaymentNativeResult result);
 
+	[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+	internal delegate void PaymentErrorCallback(int code, string msg);
+
 	internal struct PreAuthCompletionNativeCallbacks
 	{
 		public PreAuthCompletionNativeErrorCallback onError;

@@ -32,4 +32,7 @@ namespace DalnoDex.Internal
 
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
     internal delegate void PrintResultCallback(PrintNativeResult result);
+
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+    internal delegate void PrintErrorCallback(int code, string msg);
 }

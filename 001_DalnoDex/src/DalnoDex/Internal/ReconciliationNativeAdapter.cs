@@ -270,7 +270,7 @@ internal sealed class ReconciliationNativeAdapter : IDisposable
 
         Ensure(
             ReconciliationNativeMethods.SetSaleItems(_handle, native, native.Length),
-            nameof(BaseRetailerParam.SaleItems));
+            "SaleItems");
     }
 
     private static ReconciliationResult ToPublicResult(ReconciliationNativeResult value)

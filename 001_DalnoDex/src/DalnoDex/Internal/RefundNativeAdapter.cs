@@ -313,7 +313,7 @@ internal sealed class RefundNativeAdapter : IDisposable
             };
         }
 
-        Ensure(RefundNativeMethods.SetSaleItems(_handle, native, native.Length), nameof(BaseRetailerParam.SaleItems));
+        Ensure(RefundNativeMethods.SetSaleItems(_handle, native, native.Length), nameof(RefundParam.SaleItems));
     }
 
     private static RefundResult ToPublicResult(RefundNativeResult value)

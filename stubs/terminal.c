@@ -188,8 +188,7 @@ static double balance(const Terminal *t)
 {
     double left = t->balance;
     for (Entry *e = journal; e; e = e->next)
-        if (e->approved && !strcmp(e->pan, t->pan))
-        {
+        if (e->approved && !strcmp(e->pan, t->pan)) {
             if (e->kind == PAYMENT || e->kind == COMPLETION) left -= e->amount;
             if (e->kind == REFUND || e->kind == REVERSAL) left += e->amount;
         }

@@ -94,12 +94,13 @@ const Terminal *route(const Req *r, int *code, const char **msg)
     snprintf(serviceId, sizeof serviceId, "%s", get(source, "dest.serviceId"));
     const char *kept = *rememberedByService[kind_service] ? rememberedByService[kind_service] : remembered;
     if (!named && *kept) t = find(kept, NULL, NULL), named = true;
-    pthread_mutex_unlock(&lock);
     if (!named) t = count == 1 ? all : NULL;
+    bool allowed = t && on_access_list(t->sn);
+    pthread_mutex_unlock(&lock);
     if (!t) *code = 1001, *msg = named ? "No stand-in terminal at this destination" : "No destination and no single terminal";
     else if (!offers(t, code_name(SERVICE_TYPES, kind_service, service)) || (*serviceId && !offers(t, serviceId)))
         *code = 1002, *msg = "The terminal does not offer this service";
-    else if (pthread_mutex_lock(&lock), named = on_access_list(t->sn), pthread_mutex_unlock(&lock), !named)
+    else if (!allowed)
         *code = 1003, *msg = "The terminal is not on the access list";
     else
         return t;
@@ -178,7 +179,7 @@ SETTER(terminalOnUart, const char *port) { LOCKED(set_destination("dest.UART", p
 SETTER(terminalOnBluetooth, const char *address) { LOCKED(set_destination("dest.BT", address)); }
 
 /* type orders a terminal's links; a stand-in terminal has one link, so the SN alone decides. */
-SETTER(terminalTargetByType, const char *type, const char *sn) { LOCKED((void)type; set_destination("dest.sn", sn)); }
+SETTER(terminalTargetByType, const char *type, const char *sn) { (void)type; LOCKED(set_destination("dest.sn", sn)); }
 
 SETTER(chooseRememberStrategy, const char *words)
 {

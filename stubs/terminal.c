@@ -32,9 +32,9 @@ typedef struct Exchange {
 
 typedef struct Entry {
     int kind;
-    char exchangeId[64], reference[64], pan[32], brand[32], type[16];
+    char exchangeId[64], reference[64], sn[64], pan[32], brand[32], type[16];
     double amount;
-    bool approved, reconciled;
+    bool approved, reconciled, reversed;
     void *result;
     size_t size;
     struct Entry *next;
@@ -141,7 +141,8 @@ static void financial(FinHead *h, const Exchange *x, const Entry *org, const cha
     const FinHead *o = org ? org->result : NULL;
     header((Header *)h, x, reason);
     PUT(h->transactionReference, get(r, "transactionReference"));
-    PUT(h->transactionType, *get(r, "transactionType") ? get(r, "transactionType") : o ? o->transactionType : DEFAULT_TYPES[r->kind]);
+    PUT(h->transactionType, *get(r, "transactionType") ? get(r, "transactionType") : o && r->kind != REFUND ? o->transactionType :
+        DEFAULT_TYPES[r->kind]);
     now(h->transactionDateTime);
     PUT(h->totalAmount, *get(r, "totalAmount") || !o ? get(r, "totalAmount") : o->totalAmount);
     PUT(h->currency, *get(r, "currency") || !o ? get(r, "currency") : o->currency);
@@ -188,20 +189,21 @@ static double balance(const Terminal *t)
 {
     double left = t->balance;
     for (Entry *e = journal; e; e = e->next)
-        if (e->approved && !strcmp(e->pan, t->pan)) {
+        if (e->approved && !e->reversed && !strcmp(e->pan, t->pan)) {
             if (e->kind == PAYMENT || e->kind == COMPLETION) left -= e->amount;
-            if (e->kind == REFUND || e->kind == REVERSAL) left += e->amount;
+            if (e->kind == REFUND) left += e->amount;
         }
     return left;
 }
 
-/* Totals per card brand and transaction type of what settled since the last reconciliation, which
-   then starts a new period. */
+/* Totals per card brand and transaction type of what settled on the terminal since its last
+   reconciliation, which then starts a new period. */
 static void reconcile(ReconciliationResult *res)
 {
     char types[5][5][16] = { { "" } };
     for (Entry *e = journal; e; e = e->next) {
-        if (!e->approved || e->reconciled || (e->kind != PAYMENT && e->kind != COMPLETION && e->kind != REFUND)) continue;
+        if (!e->approved || e->reconciled || e->reversed || strcmp(e->sn, res->poiIdentificationId) ||
+            (e->kind != PAYMENT && e->kind != COMPLETION && e->kind != REFUND)) continue;
         int s = 0, k = 0;
         while (s < res->transTotalsSetsNum && strcmp(res->transTotalsSets[s].brand, e->brand)) s++;
         if (s == 5) continue;
@@ -221,7 +223,7 @@ static void deliver(Exchange *x)
 {
     Req *r = x->req;
     const Terminal *t = x->terminal;
-    const Entry *org = NULL;
+    Entry *org = NULL;
     const char *reason = NULL;
     union {
         Header plain; PaymentResult payment; PreAuthResult preAuth; RefundResult refund; ReversalResult reversal;
@@ -349,11 +351,13 @@ static void deliver(Exchange *x)
         e->kind = r->kind;
         PUT(e->exchangeId, x->id);
         PUT(e->reference, h->transactionReference);
+        PUT(e->sn, t->sn);
         PUT(e->pan, t->pan);
         PUT(e->brand, t->brand);
         PUT(e->type, h->transactionType);
         e->amount = atof(h->totalAmount);
         e->approved = !reason;
+        if (r->kind == REVERSAL && !reason) org->reversed = true;
         e->result = memcpy(malloc(size), res, size);
         e->size = size;
         e->next = journal;

@@ -224,15 +224,16 @@ namespace SaleSystemDemo
         }
 
         /// <summary>
-        /// Stores the result first, so refund, reversal, adjustment and the receipt can use it even
-        /// when nothing gets printed. Fields are then added in a fixed order, each only if it is
-        /// non-empty.
+        /// Stores the result first, unless it has no response (an empty slot of a status reply), so
+        /// refund, reversal, adjustment and the receipt can use it even when nothing gets printed.
+        /// Fields are then added in a fixed order, each only if it is non-empty.
         /// </summary>
         public void HandlePaymentResult(stPaymentResult result)
         {
             string strLog = "";
 
-            g_PaymentResult =  result;
+            if (!string.IsNullOrEmpty(result.response))
+                g_PaymentResult =  result;
 
             DisplayMember(ref strLog, "cashierIdentification", result.cashierIdentification);
             DisplayMember(ref strLog, "recipientPartyIdentification", result.recipientPartyIdentification);
@@ -288,13 +289,14 @@ namespace SaleSystemDemo
         }
 
         /// <summary>
-        /// Stores the result for completion and as the fallback original for refund, reversal and
-        /// adjustment. It then prints the same fields as a payment, except cumulativeAmount and
-        /// cashback.
+        /// Stores the result, unless it has no response, for completion and as the fallback original
+        /// for refund, reversal and adjustment. It then prints the same fields as a payment, except
+        /// cumulativeAmount and cashback.
         /// </summary>
         public void HandlePreAuthResult(stPreAuthResult result)
         {
-            g_PreAuthResult = result;
+            if (!string.IsNullOrEmpty(result.response))
+                g_PreAuthResult = result;
 
             string strLog = "";
 
@@ -593,8 +595,8 @@ namespace SaleSystemDemo
         }
         
         /// <summary>
-        /// Prints identification, response and card fields, with no heading, in the fixed order
-        /// below.
+        /// Prints identification, response and card fields and the current balance, with no
+        /// heading, in the fixed order below.
         /// </summary>
         public void HandleBalanceInquiryResult(stBalanceInquiryResult result)
         {
@@ -613,7 +615,7 @@ namespace SaleSystemDemo
             DisplayMember(ref strLog, "cardBrand", result.cardBrand);
             DisplayMember(ref strLog, "issuerReferenceData", result.issuerReferenceData);
             DisplayMember(ref strLog, "cashierIdentification", result.cashierIdentification);
-
+            DisplayMember(ref strLog, "currentBalance", result.currentBalance);
 
 
             ShowAllResultMembers(strLog);
@@ -703,10 +705,9 @@ namespace SaleSystemDemo
 
         /// <summary>
         /// Prints the status fields, then passes each embedded result to its own handler. Those
-        /// handlers print nothing for empty results. However, HandlePaymentResult and
-        /// HandlePreAuthResult store whatever they receive, so a status reply always replaces
-        /// g_PaymentResult and g_PreAuthResult. Later completion, refund, reversal and receipt code
-        /// then checks the status reply's embedded values.
+        /// handlers print nothing for empty results, and HandlePaymentResult and HandlePreAuthResult
+        /// store none, so an empty slot of a status reply leaves g_PaymentResult and
+        /// g_PreAuthResult as they were for later completion, refund, reversal and receipt code.
         /// </summary>
         public void HandleMessageStatusResult(stMessageStatusResult result)
         {
@@ -764,7 +765,7 @@ namespace SaleSystemDemo
             DisplayMember(ref strLog, "reconciliationType", result.reconciliationType);
             DisplayMember(ref strLog, "poiReconciliationIdentification", result.poiReconciliationIdentification);
             DisplayMember(ref strLog, "transactionReference", result.transactionReference);
-            DisplayMember(ref strLog, "transactionType", result.transactionType);
+            DisplayMember(ref strLog, "transactionDateTime", result.transactionDateTime);
             DisplayMember(ref strLog, "merchantIdentification", result.merchantIdentification);
             DisplayMember(ref strLog, "merchantIdentificationName", result.merchantIdentificationName);
             DisplayMember(ref strLog, "poiIdentificationId", result.poiIdentificationId);

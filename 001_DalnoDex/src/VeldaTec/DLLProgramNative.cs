@@ -3095,6 +3095,8 @@ namespace VeldaTec
 
         public static bool RetailerSettingManager_showAllService(IntPtr intPtr, ST_TerminalServiceInfo_Callback_Func func)
         {
+            if (func.onTerminalServiceInfo == null)
+                return false;
             serviceListAdapter = (IntPtr list, ref int count) =>
             {
                 TerminalServiceInfo[] items = ToArray<TerminalServiceInfo>(list, 1000);
@@ -3109,6 +3111,8 @@ namespace VeldaTec
 
         public static bool RetailerSettingManager_startDiscoverServices(IntPtr intPtr, ST_DiscoverDeviceInfo_Callback_Func func)
         {
+            if (func.onDiscoverDeviceInfo == null)
+                return false;
             discoveryAdapter = (IntPtr list, ref int count) =>
             {
                 DiscoveredTerminalInfo[] items = ToArray<DiscoveredTerminalInfo>(list, 30);

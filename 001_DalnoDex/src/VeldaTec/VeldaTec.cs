@@ -16,9 +16,10 @@ namespace VeldaTec
     {
         /// <summary>
         /// The struct has no StructLayout attribute, so C# gives it sequential layout with the
-        /// default Ansi character set. Each ByValTStr field is therefore an inline 64-byte buffer,
-        /// not a pointer. Reading from native memory stops at the first null byte. Writing back
-        /// truncates text to 63 characters plus a terminator. Reordering, inserting or resizing any
+        /// default Ansi character set. Each ByValTStr field is therefore an inline buffer of its
+        /// SizeConst, 64 bytes or 256 for additionalResponseInformation and iccRelatedData, not a
+        /// pointer. Reading from native memory stops at the first null byte. Writing back
+        /// truncates text to one character less than the buffer. Reordering, inserting or resizing any
         /// field shifts the offsets of every field after it.
         /// </summary>
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
@@ -218,8 +219,8 @@ namespace VeldaTec
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string requestedAmount;
         /// <summary>
-        /// As in the completion record, 34 text fields come before the arrays, so printReceipts
-        /// begins at byte offset 2176.
+        /// As in the completion record, 34 text fields and iccRelatedData come before the arrays,
+        /// so printReceipts begins at byte offset 2624.
         /// </summary>
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string authorisedAmount;
@@ -244,7 +245,7 @@ namespace VeldaTec
         public DetailedAmount[] valueAddedTax;
         /// <summary>
         /// vatNum is the last field, so the struct's total native size depends on the sizes of
-        /// PrintReceipt and DetailedAmount as well as on the 2176 bytes of text.
+        /// PrintReceipt and DetailedAmount as well as on the 2624 bytes of text.
         /// </summary>
         [MarshalAs(UnmanagedType.I4)]
         public int vatNum;
@@ -252,7 +253,7 @@ namespace VeldaTec
 
     /// <summary>
     /// Holds only the eight header text fields shared by every other result record, giving a fixed
-    /// size of 8 × 64 = 512 bytes. It has no arrays, so a default-constructed value has only null
+    /// size of 7 × 64 + 256 = 704 bytes. It has no arrays, so a default-constructed value has only null
     /// strings and nothing to index.
     /// </summary>
     public struct stPrintResult
@@ -264,7 +265,7 @@ namespace VeldaTec
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string recipientPartyIdentification;
         /// <summary>
-        /// The header fields sit at the same offsets, 0 to 448, as the first eight fields of every
+        /// The header fields sit at the same offsets, 0 to 640, as the first eight fields of every
         /// other result struct. Code that reads only the header can therefore look at the same
         /// positions in any of these records.
         /// </summary>
@@ -310,7 +311,7 @@ namespace VeldaTec
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string transactionReference;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
-        public string transactionType;
+        public string transactionDateTime;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string merchantIdentification;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
@@ -412,8 +413,8 @@ namespace VeldaTec
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string additionalSaleData;
         /// <summary>
-        /// The 32 text fields before endFlag occupy bytes 0 to 2047, so the flag sits at offset
-        /// 2048.
+        /// The 32 text fields before endFlag occupy bytes 0 to 2239, so the flag sits at offset
+        /// 2240.
         /// </summary>
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string tokenIdentification;
@@ -425,8 +426,8 @@ namespace VeldaTec
         public bool endFlag;
         /// <summary>
         /// With Ansi text buffers needing no padding, requestedAmount starts right after the flag
-        /// byte at offset 2049, and the six amount and original-reference strings run to offset
-        /// 2433.
+        /// byte at offset 2241, and the six amount and original-reference strings run to offset
+        /// 2625, where iccRelatedData begins.
         /// </summary>
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string requestedAmount;

@@ -54,5 +54,9 @@ namespace DalnoDex.Tests
 
         /// <summary>Delays the stand-in's results; the native side reads the variable at each exchange.</summary>
         public static void Delay(int milliseconds) => SetEnvironment("DALNODEX_STUB_DELAY_MS", milliseconds.ToString(), 1);
+
+        /// <summary>Clears the settings manager's default destination, which this layer cannot unset.</summary>
+        [DllImport("DalnoDex.dll")]
+        public static extern void ClearSettingOption();
     }
 }

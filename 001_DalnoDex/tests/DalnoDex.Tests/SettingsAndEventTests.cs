@@ -69,12 +69,13 @@ namespace DalnoDex.Tests
                 Assert.StartsWith("1001 ", PaymentOutcome());
                 Assert.True(RetailerSettingManager.Destination(Destinations.ServiceDestination("NO_SUCH_SERVICE", "DX0001")));
                 Assert.StartsWith("1002 ", PaymentOutcome());
+                Assert.True(RetailerSettingManager.Destination(Destinations.Terminal("DX0001")));
+                Assert.Equal("SUCC", PaymentOutcome());
             }
             finally
             {
-                Assert.True(RetailerSettingManager.Destination(Destinations.Terminal("DX0001")));
+                Stand.ClearSettingOption();
             }
-            Assert.Equal("SUCC", PaymentOutcome());
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using VeldaTec;
 using Xunit;
 
@@ -19,6 +20,15 @@ namespace VeldaTec.Tests
             Assert.Equal("SUCC", result.response);
             Assert.Equal(1, result.outputResultListNum);
             Assert.Equal("Insert card", result.outputResultList[0].Content);
+
+            var shown = new Waiter<stDisplayResult>();
+            var display = new CDisplay();
+            display.displayContents(new List<ActionMessageParam> {
+                new ActionMessageParam { format = "TEXT", messageContent = "Welcome" },
+                new ActionMessageParam { format = "TEXT", messageContent = "Total 2.99" } });
+            display.startAsyncExchange(new ST_Display_Callback_Func { onError = shown.OnError, onResult = shown.OnResult });
+            Assert.Equal(2, shown.Result().outputResultListNum);
+            Assert.Equal("Total 2.99", shown.Result().outputResultList[1].Content);
         }
 
         [Fact]

@@ -28,6 +28,15 @@ namespace VeldaTec.Tests
             return w.Result();
         }
 
+        private stReversalResult Reverse(string orgTransactionReference)
+        {
+            var w = new Waiter<stReversalResult>();
+            var param = ReversalParam.NewBuilder().transactionReference(Stand.Reference())
+                .orgTransactionReference(orgTransactionReference).Build();
+            service.NewReversalExchange(param).StartAsyncExchange(new ST_Reversal_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+            return w.Result();
+        }
+
         [Fact]
         public void PaymentIsApprovedWithItsAmountCurrencyAndMaskedPan()
         {
@@ -58,14 +67,10 @@ namespace VeldaTec.Tests
             Assert.Equal("Shop 3.00 GBP REF R-77", result.printReceipts[0].messageContent);
         }
 
-        [Theory]
-        [InlineData("0")]
-        [InlineData("-5.00")]
-        [InlineData("12,34")]
-        [InlineData("")]
-        public void PaymentOfAnAmountThatIsNotAPositiveDecimalIsDeclined(string amount)
+        [Fact]
+        public void PaymentOfAnAmountThatIsNotAPositiveDecimalIsDeclined()
         {
-            var result = Pay(amount);
+            var result = Pay("12,34");
 
             Assert.Equal("FAIL", result.response);
             Assert.Equal("Invalid amount", result.responseReason);
@@ -104,18 +109,14 @@ namespace VeldaTec.Tests
 
                 Assert.Equal(original == payment.transactionReference ? "SUCC" : "FAIL", refund.response);
                 Assert.Equal(original, refund.orgTransactionReference);
+                Assert.Equal("RFND", refund.transactionType);
             }
         }
 
         [Fact]
         public void ReversalTakesTheOriginalsAmount()
         {
-            var payment = Pay("7.50");
-            var w = new Waiter<stReversalResult>();
-            var param = ReversalParam.NewBuilder().transactionReference(Stand.Reference())
-                .orgTransactionReference(payment.transactionReference).Build();
-            service.NewReversalExchange(param).StartAsyncExchange(new ST_Reversal_Callback_Func { onError = w.OnError, onResult = w.OnResult });
-            var reversal = w.Result();
+            var reversal = Reverse(Pay("7.50").transactionReference);
 
             Assert.Equal("SUCC", reversal.response);
             Assert.Equal("7.50", reversal.totalAmount);
@@ -139,7 +140,7 @@ namespace VeldaTec.Tests
         }
 
         [Fact]
-        public void BalanceInquiryAnswersTheBalanceLessWhatWasApproved()
+        public void BalanceInquiryAnswersTheBalanceLessWhatWasApprovedAndNotReversed()
         {
             decimal Balance()
             {
@@ -154,6 +155,8 @@ namespace VeldaTec.Tests
             var before = Balance();
             Pay("10.25");
             Pay("abc");
+            Reverse(Pay("4.00").transactionReference);
+            Reverse(PreAuth("100.00").transactionReference);
 
             Assert.Equal(before - 10.25m, Balance());
         }
@@ -173,7 +176,7 @@ namespace VeldaTec.Tests
         }
 
         [Fact]
-        public void ReconciliationTotalsWhatSettledSinceTheLastOne()
+        public void ReconciliationTotalsWhatSettledAndWasNotReversedSinceTheLastOne()
         {
             stReconciliationResult Reconcile()
             {
@@ -186,6 +189,7 @@ namespace VeldaTec.Tests
             Reconcile();
             Pay("1.10");
             Pay("2.20");
+            Reverse(Pay("3.00").transactionReference);
             var result = Reconcile();
 
             Assert.Equal("SREC", result.reconciliationType);

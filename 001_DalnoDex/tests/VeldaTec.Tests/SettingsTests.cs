@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Text;
 using VeldaTec;
 using Xunit;
 
@@ -10,13 +11,15 @@ namespace VeldaTec.Tests
     /// </summary>
     public class SettingsTests
     {
-        private static string PaymentOutcome()
+        private static string PaymentOutcome(StringBuilder targetSN = null)
         {
             var w = new Waiter<stPaymentResult>();
             var payment = new CPayment();
             payment.totalAmount("1.00");
             payment.transactionReference(Stand.Reference());
             payment.startAsyncExchange(new ST_Payment_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+            if (targetSN != null)
+                Assert.True(payment.targetSN(targetSN));
             try
             {
                 return w.Result().response;
@@ -45,6 +48,8 @@ namespace VeldaTec.Tests
             Assert.True(manager.startDiscoverServices(discovery));
             Assert.True(manager.showAllService(serviceList));
             Assert.True(manager.stopDiscoverServices());
+            Assert.False(manager.startDiscoverServices(new ST_DiscoverDeviceInfo_Callback_Func()));
+            Assert.False(manager.showAllService(new ST_TerminalServiceInfo_Callback_Func()));
 
             Assert.Single(found);
             Assert.Equal("DX0001", found[0].sn);
@@ -85,7 +90,9 @@ namespace VeldaTec.Tests
                 Assert.True(manager.serviceDestination("NO_SUCH_SERVICE", "DX0001"));
                 Assert.StartsWith("1002 ", PaymentOutcome());
                 Assert.True(manager.terminalOnLan("127.0.0.1", "9001"));
-                Assert.Equal("SUCC", PaymentOutcome());
+                var targetSN = new StringBuilder(64);
+                Assert.Equal("SUCC", PaymentOutcome(targetSN));
+                Assert.Equal("DX0001", targetSN.ToString());
             }
             finally
             {

@@ -32,6 +32,7 @@ namespace SaleSystemDemo.Tests
             Assert.Contains("response:SUCC", received);
             Assert.Contains("transactionType:CRDP", received);
             Assert.Contains("maskedPAN:476173******0010", received);
+            Assert.DoesNotContain("accountType:", received);
         }
 
         [Fact]
@@ -132,25 +133,39 @@ namespace SaleSystemDemo.Tests
             Assert.Contains("responseReason:No exchange in progress", received);
         }
 
-        [Fact]
-        public void BalanceInquiryShowsTheCard()
+        private decimal Balance()
         {
             app.Click("BalanceInquiry");
-
-            var received = app.Received("cashierIdentification:");
-            Assert.Contains("response:SUCC", received);
+            var received = app.Received("currentBalance:");
             Assert.Contains("cardBrand:VISA", received);
+            return decimal.Parse(received.Substring(received.IndexOf("currentBalance:") + 15).Split('\n')[0].Trim(),
+                System.Globalization.CultureInfo.InvariantCulture);
         }
 
         [Fact]
-        public void MessageStatusShowsTheStoredResultOfTheExchangeSentBefore()
+        public void BalanceInquiryShowsTheBalanceLessAPaymentAndRestoredByItsReversal()
         {
+            var before = Balance();
+            Pay();
+            Assert.Equal(before - 2.99m, Balance());
+            app.Click("Reversal");
+            app.Received("reversalResult:");
+            Assert.Equal(before, Balance());
+        }
+
+        [Fact]
+        public void MessageStatusShowsTheStoredResultOfTheExchangeSentBeforeAndKeepsTheOriginals()
+        {
+            PreAuth();
             Pay();
             app.Click("MessageStatus");
 
             var received = app.Received("paymentResult:");
             Assert.Contains("transactionResponse:SUCC", received);
             Assert.Contains("totalAmount:2.99", received);
+
+            app.Click("PreauthCompletion");
+            Assert.Contains("response:SUCC", app.Received("preAuthCompletionResult:"));
         }
 
         [Fact]
@@ -161,6 +176,7 @@ namespace SaleSystemDemo.Tests
 
             var received = app.Received("transTotals:totalNum:");
             Assert.Contains("brand:VISA", received);
+            Assert.Matches(@"transactionDateTime:\d{4}-\d\d-\d\dT", received);
         }
 
         [Fact]

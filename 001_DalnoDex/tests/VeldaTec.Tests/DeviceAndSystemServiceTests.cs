@@ -27,8 +27,9 @@ namespace VeldaTec.Tests
                 new ActionMessageParam { format = "TEXT", messageContent = "Welcome" },
                 new ActionMessageParam { format = "TEXT", messageContent = "Total 2.99" } });
             display.startAsyncExchange(new ST_Display_Callback_Func { onError = shown.OnError, onResult = shown.OnResult });
-            Assert.Equal(2, shown.Result().outputResultListNum);
-            Assert.Equal("Total 2.99", shown.Result().outputResultList[1].Content);
+            var contents = shown.Result();
+            Assert.Equal(2, contents.outputResultListNum);
+            Assert.Equal("Total 2.99", contents.outputResultList[1].Content);
         }
 
         [Fact]

@@ -14,7 +14,7 @@ namespace VeldaTec.Tests
         {
             var w = new Waiter<stDisplayResult>();
             device.NewDisplayExchange(DisplayParam.NewBuilder().format("TEXT").messageContent("Insert card").Build())
-                .StartAsyncExchange(new ST_Display_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+                .StartAsyncExchange(w.Keep(new ST_Display_Callback_Func { onError = w.OnError, onResult = w.OnResult }));
             var result = w.Result();
 
             Assert.Equal("SUCC", result.response);
@@ -26,7 +26,7 @@ namespace VeldaTec.Tests
             display.displayContents(new List<ActionMessageParam> {
                 new ActionMessageParam { format = "TEXT", messageContent = "Welcome" },
                 new ActionMessageParam { format = "TEXT", messageContent = "Total 2.99" } });
-            display.startAsyncExchange(new ST_Display_Callback_Func { onError = shown.OnError, onResult = shown.OnResult });
+            display.startAsyncExchange(shown.Keep(new ST_Display_Callback_Func { onError = shown.OnError, onResult = shown.OnResult }));
             var contents = shown.Result();
             Assert.Equal(2, contents.outputResultListNum);
             Assert.Equal("Total 2.99", contents.outputResultList[1].Content);
@@ -39,7 +39,7 @@ namespace VeldaTec.Tests
             {
                 var w = new Waiter<stPrintResult>();
                 device.NewPrintExchange(PrintParam.NewBuilder().escCommand(escCommand).Build())
-                    .StartAsyncExchange(new ST_Print_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+                    .StartAsyncExchange(w.Keep(new ST_Print_Callback_Func { onError = w.OnError, onResult = w.OnResult }));
 
                 Assert.Equal(escCommand == null ? "FAIL" : "SUCC", w.Result().response);
             }
@@ -50,7 +50,7 @@ namespace VeldaTec.Tests
         {
             var w = new Waiter<stTransmissionResult>();
             device.NewTransmissionExchange(TransmissionParam.NewBuilder().destinationAddress("host").messageToSend("0200ABCD").Build())
-                .StartAsyncExchange(new ST_Transmission_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+                .StartAsyncExchange(w.Keep(new ST_Transmission_Callback_Func { onError = w.OnError, onResult = w.OnResult }));
 
             Assert.Equal("0200ABCD", w.Result().receivedMessage);
         }
@@ -60,7 +60,7 @@ namespace VeldaTec.Tests
         {
             var w = new Waiter<stNFCTagResult>();
             device.NewNFCTagExchange(NFCTagParam.NewBuilder().detectCount(3).maximumWaitingTime(10).Build())
-                .StartAsyncExchange(new ST_NFCTag_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+                .StartAsyncExchange(w.Keep(new ST_NFCTag_Callback_Func { onError = w.OnError, onResult = w.OnResult }));
             var result = w.Result();
 
             Assert.Equal("SUCC", result.response);
@@ -71,14 +71,14 @@ namespace VeldaTec.Tests
         {
             var param = PaymentParam.NewBuilder().totalAmount("9.99").currency("EUR").transactionReference(reference).Build();
             return RetailerManager.GetInstance().ProvideFinancialService().NewPaymentExchange(param)
-                .StartAsyncExchange(new ST_Payment_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+                .StartAsyncExchange(w.Keep(new ST_Payment_Callback_Func { onError = w.OnError, onResult = w.OnResult }));
         }
 
         private stAbortResult Abort(string exchangeId)
         {
             var w = new Waiter<stAbortResult>();
             system.NewAbortExchange(AbortParam.NewBuilder().orgExchangeIdentification(exchangeId).abortReason("test").Build())
-                .StartAsyncExchange(new ST_Abort_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+                .StartAsyncExchange(w.Keep(new ST_Abort_Callback_Func { onError = w.OnError, onResult = w.OnResult }));
             return w.Result();
         }
 
@@ -116,7 +116,7 @@ namespace VeldaTec.Tests
             {
                 var w = new Waiter<stMessageStatusResult>();
                 system.NewMessageStatusExchange(MessageStatusParam.NewBuilder().orgExchangeIdentification(named).Build())
-                    .StartAsyncExchange(new ST_MessageStatus_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+                    .StartAsyncExchange(w.Keep(new ST_MessageStatus_Callback_Func { onError = w.OnError, onResult = w.OnResult }));
                 var result = w.Result();
 
                 if (named == id)

@@ -13,7 +13,7 @@ namespace VeldaTec.Tests
             var param = PaymentParam.NewBuilder().totalAmount(amount).currency(ISO4217ActiveCurrency.EUR)
                 .transactionReference(Stand.Reference()).merchantIdentificationName("Shop").Build();
             var id = service.NewPaymentExchange(param).StartAsyncExchange(
-                new ST_Payment_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+                w.Keep(new ST_Payment_Callback_Func { onError = w.OnError, onResult = w.OnResult }));
             var result = w.Result();
             Assert.Equal(id, result.exchangeIdentification);
             return result;
@@ -24,7 +24,8 @@ namespace VeldaTec.Tests
             var w = new Waiter<stPreAuthResult>();
             var param = PreAuthParam.NewBuilder().totalAmount(amount).currency(ISO4217ActiveCurrency.USD)
                 .transactionReference(Stand.Reference()).Build();
-            service.NewPreAuthExchange(param).StartAsyncExchange(new ST_PreAuth_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+            service.NewPreAuthExchange(param)
+                .StartAsyncExchange(w.Keep(new ST_PreAuth_Callback_Func { onError = w.OnError, onResult = w.OnResult }));
             return w.Result();
         }
 
@@ -33,7 +34,8 @@ namespace VeldaTec.Tests
             var w = new Waiter<stReversalResult>();
             var param = ReversalParam.NewBuilder().transactionReference(Stand.Reference())
                 .orgTransactionReference(orgTransactionReference).Build();
-            service.NewReversalExchange(param).StartAsyncExchange(new ST_Reversal_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+            service.NewReversalExchange(param)
+                .StartAsyncExchange(w.Keep(new ST_Reversal_Callback_Func { onError = w.OnError, onResult = w.OnResult }));
             return w.Result();
         }
 
@@ -58,7 +60,8 @@ namespace VeldaTec.Tests
                 new MsgDisplayCapabilities { destination = "CSHR", availableFormat = "TEXT" } };
             var param = PaymentParam.NewBuilder().totalAmount("3.00").currency("GBP").transactionReference("R-77")
                 .merchantIdentificationName("Shop").receiptConstruct(receipts, 2).Build();
-            service.NewPaymentExchange(param).StartAsyncExchange(new ST_Payment_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+            service.NewPaymentExchange(param)
+                .StartAsyncExchange(w.Keep(new ST_Payment_Callback_Func { onError = w.OnError, onResult = w.OnResult }));
             var result = w.Result();
 
             Assert.Equal("GBP", result.currency);
@@ -87,7 +90,7 @@ namespace VeldaTec.Tests
             var param = PreAuthCompletionParam.NewBuilder().totalAmount("45.00").transactionReference(Stand.Reference())
                 .orgTransactionReference(preAuth.transactionReference).Build();
             service.NewPreAuthCompletionExchange(param).StartAsyncExchange(
-                new ST_PreAuthCompletion_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+                w.Keep(new ST_PreAuthCompletion_Callback_Func { onError = w.OnError, onResult = w.OnResult }));
             var completion = w.Result();
 
             Assert.Equal("SUCC", completion.response);
@@ -104,7 +107,8 @@ namespace VeldaTec.Tests
                 var w = new Waiter<stRefundResult>();
                 var param = RefundParam.NewBuilder().totalAmount("5.00").currency(ISO4217ActiveCurrency.EUR)
                     .transactionReference(Stand.Reference()).orgTransactionReference(original).Build();
-                service.NewRefundExchange(param).StartAsyncExchange(new ST_Refund_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+                service.NewRefundExchange(param)
+                    .StartAsyncExchange(w.Keep(new ST_Refund_Callback_Func { onError = w.OnError, onResult = w.OnResult }));
                 var refund = w.Result();
 
                 Assert.Equal(original == payment.transactionReference ? "SUCC" : "FAIL", refund.response);
@@ -131,7 +135,7 @@ namespace VeldaTec.Tests
             var param = AuthorizationAdjustmentParam.NewBuilder().totalAmount("35.00").requestedAmount("5.00")
                 .transactionReference(Stand.Reference()).orgTransactionReference(preAuth.transactionReference).Build();
             service.NewAuthAdjustmentExchange(param).StartAsyncExchange(
-                new ST_AuthorizationAdjustment_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+                w.Keep(new ST_AuthorizationAdjustment_Callback_Func { onError = w.OnError, onResult = w.OnResult }));
             var adjustment = w.Result();
 
             Assert.Equal("SUCC", adjustment.response);
@@ -146,7 +150,7 @@ namespace VeldaTec.Tests
             {
                 var w = new Waiter<stBalanceInquiryResult>();
                 service.NewBalanceInquiryExchange(BalanceInquiryParam.NewBuilder().currency("EUR").Build())
-                    .StartAsyncExchange(new ST_BalanceInquiry_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+                    .StartAsyncExchange(w.Keep(new ST_BalanceInquiry_Callback_Func { onError = w.OnError, onResult = w.OnResult }));
                 var result = w.Result();
                 Assert.Equal("VISA", result.cardBrand);
                 return decimal.Parse(result.currentBalance, System.Globalization.CultureInfo.InvariantCulture);
@@ -166,7 +170,7 @@ namespace VeldaTec.Tests
         {
             var w = new Waiter<stCardAuthenticationResult>();
             service.NewCardAuthenticationExchange(CardAcquisitionParam.NewBuilder().transactionReference("C-1").Build())
-                .StartAsyncExchange(new ST_CardAuthentication_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+                .StartAsyncExchange(w.Keep(new ST_CardAuthentication_Callback_Func { onError = w.OnError, onResult = w.OnResult }));
             var result = w.Result();
 
             Assert.Equal("SUCC", result.response);
@@ -182,7 +186,7 @@ namespace VeldaTec.Tests
             {
                 var w = new Waiter<stReconciliationResult>();
                 service.NewReconciliationExchange(ReconciliationParam.NewBuilder().reconciliationType(ReconciliationType1Code.SREC).Build())
-                    .StartAsyncExchange(new ST_Reconciliation_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+                    .StartAsyncExchange(w.Keep(new ST_Reconciliation_Callback_Func { onError = w.OnError, onResult = w.OnResult }));
                 return w.Result();
             }
 

@@ -17,7 +17,7 @@ namespace VeldaTec.Tests
             var payment = new CPayment();
             payment.totalAmount("1.00");
             payment.transactionReference(Stand.Reference());
-            payment.startAsyncExchange(new ST_Payment_Callback_Func { onError = w.OnError, onResult = w.OnResult });
+            payment.startAsyncExchange(w.Keep(new ST_Payment_Callback_Func { onError = w.OnError, onResult = w.OnResult }));
             if (targetSN != null)
                 Assert.True(payment.targetSN(targetSN));
             try

@@ -16,6 +16,17 @@ namespace VeldaTec.Tests
         private int code;
         private string message;
         private bool failed;
+        private object callbacks;
+
+        /// <summary>
+        /// Keeps the callback struct handed to VeldaTec, and so its delegates, alive until its
+        /// callback has come, as Form1 does with its fields.
+        /// </summary>
+        public TCallbacks Keep<TCallbacks>(TCallbacks callbacks)
+        {
+            this.callbacks = callbacks;
+            return callbacks;
+        }
 
         public void OnError(int code, string msg)
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using DalnoDex.Internal;
 
@@ -9,11 +10,8 @@ namespace DalnoDex
         private const int CallbackFailed = -2;
 
         private static readonly object CallbackSyncRoot = new object();
-        private static readonly DisplayErrorCallback NativeErrorCallback =
-            OnNativeError;
-        private static readonly DisplayResultCallback NativeResultCallback =
-            OnNativeResult;
-        private static CallbackState _callbacks = new CallbackState(null, null);
+        private static readonly Dictionary<CallbackState, Delegate[]> PendingCallbacks =
+            new Dictionary<CallbackState, Delegate[]>();
 
         private readonly DisplayNativeAdapter _native;
         private int _started;
@@ -58,13 +56,21 @@ namespace DalnoDex
                     "DisplayExchange can only be started once.");
             }
 
-            SetCallbacks(resultCallback, errorCallback);
+            var state = new CallbackState(resultCallback, errorCallback);
             try
             {
+                DisplayErrorCallback onError = (code, message) =>
+                    OnNativeError(state, code, message);
+                DisplayResultCallback onResult = nativeResult =>
+                    OnNativeResult(state, nativeResult);
+                lock (CallbackSyncRoot)
+                {
+                    PendingCallbacks[state] = new Delegate[] { onError, onResult };
+                }
                 var callbacks = new DisplayCallbacks
                 {
-                    OnError = NativeErrorCallback,
-                    OnResult = NativeResultCallback
+                    OnError = onError,
+                    OnResult = onResult
                 };
                 if (!_native.Start(callbacks))
                 {
@@ -91,9 +97,15 @@ namespace DalnoDex
             }
         }
 
-        private static void OnNativeError(int code, string message)
+        private static void OnNativeError(
+            CallbackState callbacks,
+            int code,
+            string message)
         {
-            var callbacks = GetCallbacks();
+            lock (CallbackSyncRoot)
+            {
+                PendingCallbacks.Remove(callbacks);
+            }
             try
             {
                 callbacks.ErrorCallback?.Invoke(code, message ?? string.Empty);
@@ -104,8 +116,14 @@ namespace DalnoDex
             }
         }
 
-        private static void OnNativeResult(DisplayNativeResult nativeResult)
+        private static void OnNativeResult(
+            CallbackState callbacks,
+            DisplayNativeResult nativeResult)
         {
+            lock (CallbackSyncRoot)
+            {
+                PendingCallbacks.Remove(callbacks);
+            }
             var nativeOutputs = nativeResult.OutputResults;
             var outputCount = nativeOutputs == null
                 ? 0
@@ -140,7 +158,6 @@ namespace DalnoDex
                 OutputResults = Array.AsReadOnly(outputs)
             };
 
-            var callbacks = GetCallbacks();
             try
             {
                 callbacks.ResultCallback?.Invoke(result);
@@ -157,24 +174,6 @@ namespace DalnoDex
                 {
                     // Preserve callback isolation even if the error consumer faults.
                 }
-            }
-        }
-
-        private static void SetCallbacks(
-            Action<DisplayResult> resultCallback,
-            Action<int, string> errorCallback)
-        {
-            lock (CallbackSyncRoot)
-            {
-                _callbacks = new CallbackState(resultCallback, errorCallback);
-            }
-        }
-
-        private static CallbackState GetCallbacks()
-        {
-            lock (CallbackSyncRoot)
-            {
-                return _callbacks;
             }
         }
 

@@ -34,6 +34,26 @@ namespace DalnoDex.Tests
         }
 
         [Fact]
+        public void TwoDisplaysStartedTogetherEachAnswerTheirOwnCaller()
+        {
+            var first = new Outcome<DisplayResult>();
+            var second = new Outcome<DisplayResult>();
+            Stand.Delay(300);
+            try
+            {
+                device.NewDisplayExchange(new DisplayParam.Builder().AddDisplayContent(Message("First")).Build()).StartAsyncExchange(first.OnResult, first.OnError);
+                device.NewDisplayExchange(new DisplayParam.Builder().AddDisplayContent(Message("Second")).Build()).StartAsyncExchange(second.OnResult, second.OnError);
+
+                Assert.Equal("First", first.Result().OutputResults[0].Content);
+                Assert.Equal("Second", second.Result().OutputResults[0].Content);
+            }
+            finally
+            {
+                Stand.Delay(0);
+            }
+        }
+
+        [Fact]
         public void TransmissionAnswersWithWhatTheHostReceived()
         {
             var outcome = new Outcome<TransmissionResult>();

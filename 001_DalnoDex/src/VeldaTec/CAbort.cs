@@ -47,7 +47,12 @@ namespace VeldaTec
         }
         public void DestroyAbort()
         {
-            DLLProgram.DestroyAbort(intPtrAbort);
+            if (intPtrAbort != IntPtr.Zero)
+            {
+                DLLProgram.DestroyAbort(intPtrAbort);
+                intPtrAbort = IntPtr.Zero;
+            }
+            disposed = true;
         }
         public bool orgExchangeIdentification(string strIn)
         {

@@ -49,7 +49,11 @@ namespace VeldaTec
         }
         public void DestroyActionMessageParam()
         {
-            DLLProgram.DestroyActionMessageParam(intPtrActionMessageParam);
+            if (intPtrActionMessageParam != IntPtr.Zero)
+            {
+                DLLProgram.DestroyActionMessageParam(intPtrActionMessageParam);
+                intPtrActionMessageParam = IntPtr.Zero;
+            }
         }
         public bool format(string strIn)
         {

@@ -56,11 +56,11 @@ namespace VeldaTec
 
 
         /// <summary>
-        /// Calls the native destroy directly without changing the handle or the disposed flag.
+        /// Releases the native object through Dispose, so the handle is zeroed and the disposed flag set.
         /// </summary>
         public void DestroyAuthorizationAdjustment()
         {
-            DLLProgram.DestroyAuthorizationAdjustment(intPtrAuthorizationAdjustment);
+            Dispose();
         }
         /// <summary>
         /// Forwards to the native parameter initialiser for this request; the wrapper itself keeps

@@ -90,6 +90,8 @@ namespace VeldaTec
         public void DestroyPreAuthCompletion()
         {
             DLLProgram.DestroyPreAuthCompletion(intPtrPreAuthCompletion);
+            intPtrPreAuthCompletion = IntPtr.Zero;
+            disposed = true;
         }
 
         /// <summary>

@@ -81,6 +81,8 @@ namespace VeldaTec
         public void DestroyPrint()
         {
             DLLProgram.DestroyPrint(intPtrPrint);
+            intPtrPrint = IntPtr.Zero;
+            disposed = true;
         }
 
         /// <summary>

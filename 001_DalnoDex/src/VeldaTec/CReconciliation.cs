@@ -89,10 +89,9 @@ namespace VeldaTec
 		/// </summary>
 		public void DestroyReconciliation()
 		{
-            // Passes the current handle straight to the native destroy call. Unlike Dispose, it
-            // does not test for IntPtr.Zero and leaves both the field and the disposed flag as
-            // they were.
-            DLLProgram.DestroyReconciliation(this.intPtrReconciliation);
+            // Releases the handle through Dispose, so the field and the disposed flag are updated
+            // and a later Dispose or the finalizer does not destroy it again.
+            Dispose();
         }
 		#endregion
 		

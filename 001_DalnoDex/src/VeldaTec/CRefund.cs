@@ -83,9 +83,14 @@ namespace VeldaTec
 		/// </summary>
 		public void DestroyRefund()
 		{
-            // Hands the current handle to the native destroy call directly. It does not test for
-            // zero and changes neither the field nor the disposed flag.
-            DLLProgram.DestroyRefund(this.intPtrRefund);
+            // Hands the current handle to the native destroy call once, then zeroes the field and
+            // sets the disposed flag so Dispose and the finalizer do not destroy it again.
+            if (!this.disposed)
+            {
+                DLLProgram.DestroyRefund(this.intPtrRefund);
+                this.intPtrRefund = IntPtr.Zero;
+                this.disposed = true;
+            }
         }
 		#endregion
 		

@@ -62,9 +62,14 @@ namespace VeldaTec
 		/// </summary>
 		public void DestroyRetailerSaleItem()
 		{
-            // Calls the native destroy directly, without testing for zero or updating the field or
-            // the disposed flag.
-            DLLProgram.DestroyRetailerSaleItem(this.intPtrRetailerSaleItem);
+            // Calls the native destroy directly when the handle is non-zero, then zeroes the field
+            // and sets the disposed flag.
+            if (this.intPtrRetailerSaleItem != IntPtr.Zero)
+            {
+                DLLProgram.DestroyRetailerSaleItem(this.intPtrRetailerSaleItem);
+                this.intPtrRetailerSaleItem = IntPtr.Zero;
+            }
+            this.disposed = true;
         }
 		#endregion
 		

@@ -94,7 +94,7 @@ namespace VeldaTec
         /// </summary>
         public void DestroyRetailerSettingManager()
         {
-            DLLProgram.DestroyRetailerSettingManager(intPtrRetailerSettingManager);
+            Dispose();
         }
 
         /// <summary>

@@ -86,6 +86,7 @@ namespace VeldaTec
         public void DestroyReversal()
         {
             DLLProgram.DestroyReversal(intPtrReversal);
+            intPtrReversal = IntPtr.Zero;
         }
 
         /// <summary>

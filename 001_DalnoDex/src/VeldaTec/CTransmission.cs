@@ -79,6 +79,7 @@ namespace VeldaTec
         public void DestroyTransmission()
         {
             DLLProgram.DestroyTransmission(intPtrTransmission);
+            intPtrTransmission = IntPtr.Zero;
         }
 
         /// <summary>

@@ -71,7 +71,7 @@ namespace VeldaTec
         /// </summary>
         public void DestroyValAddedTaxItem()
         {
-            DLLProgram.DestroyValAddedTaxItem(intPtrValAddedTaxItem);
+            Dispose();
         }
         
         /// <summary>

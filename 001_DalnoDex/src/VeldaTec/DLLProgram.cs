@@ -90,6 +90,7 @@ namespace VeldaTec
         public void DestroyPayment()
         {
             DLLProgram.DestroyPayment(this.intPtrPayment);
+            this.intPtrPayment = IntPtr.Zero;
         }
 
         /// <summary>
@@ -736,6 +737,7 @@ namespace VeldaTec
         public void DestroyPreAuth()
         {
             DLLProgram.DestroyPreAuth(this.intPtrPreAuth);
+            this.intPtrPreAuth = IntPtr.Zero;
         }
 
         /// <summary>

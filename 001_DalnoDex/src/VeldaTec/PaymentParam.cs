@@ -192,8 +192,7 @@ namespace VeldaTec
             public Builder valueAddedTax(List<DetailedAmount> taxList)
             {
                 _vatNum = taxList.Count;
-                if (_valueAddedTax == null || _valueAddedTax.Length < taxList.Count)
-                    _valueAddedTax = new DetailedAmount[taxList.Count];
+                _valueAddedTax = new DetailedAmount[taxList.Count];
                 for (int i = 0; i < taxList.Count; i++)
                 {
                     _valueAddedTax[i] = taxList[i];
@@ -211,8 +210,7 @@ namespace VeldaTec
             public Builder fees(List<DetailedAmount> fees)
             {
                 _feesNum = fees.Count;
-                if (_fees == null || _fees.Length < fees.Count)
-                    _fees = new DetailedAmount[fees.Count];
+                _fees = new DetailedAmount[fees.Count];
                 for (int i = 0; i < fees.Count; i++)
                 {
                     _fees[i] = fees[i];
@@ -263,8 +261,7 @@ namespace VeldaTec
             public Builder receiptConstruct(List<MsgDisplayCapabilities> receiptConstruct)
             {
                 _receiptItemNum = receiptConstruct.Count;
-                if (_receiptConstruct == null || _receiptConstruct.Length < receiptConstruct.Count)
-                    _receiptConstruct = new MsgDisplayCapabilities[receiptConstruct.Count];
+                _receiptConstruct = new MsgDisplayCapabilities[receiptConstruct.Count];
                 for (int i = 0; i < receiptConstruct.Count; i++)
                 {
                     _receiptConstruct[i] = receiptConstruct[i];
@@ -280,8 +277,7 @@ namespace VeldaTec
             public Builder mobilePhone(List<mobilePhoneNumber> mPhoneNo)
             {
                 _mobileNum = mPhoneNo.Count;
-                if (_mobilePhone == null || _mobilePhone.Length < mPhoneNo.Count)
-                    _mobilePhone = new mobilePhoneNumber[mPhoneNo.Count];
+                _mobilePhone = new mobilePhoneNumber[mPhoneNo.Count];
                 for (int i = 0; i < mPhoneNo.Count; i++)
                 {
                     _mobilePhone[i] = mPhoneNo[i];
@@ -352,8 +348,7 @@ namespace VeldaTec
             public Builder addSaleItem(List<RetailerSaleItem> SaleItems)
             {
                 _saleItemNum = SaleItems.Count;
-                if (_saleItems == null || _saleItems.Length < SaleItems.Count)
-                    _saleItems = new RetailerSaleItem[SaleItems.Count];
+                _saleItems = new RetailerSaleItem[SaleItems.Count];
                 for (int i = 0; i < SaleItems.Count; i++)
                 {
                     _saleItems[i] = SaleItems[i];

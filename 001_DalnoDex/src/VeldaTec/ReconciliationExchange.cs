@@ -393,6 +393,7 @@ namespace VeldaTec
         public void DestroyReconciliation()
         {
             DLLProgram.DestroyReconciliation(intPtrReconciliation);
+            intPtrReconciliation = IntPtr.Zero;
         }
         /// <summary>
         /// start AsyncExchange

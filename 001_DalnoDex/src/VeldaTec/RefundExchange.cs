@@ -383,6 +383,7 @@ namespace VeldaTec
         public void DestroyRefund()
         {
             DLLProgram.DestroyRefund(intPtrRefund);
+            intPtrRefund = IntPtr.Zero;
         }
         /// <summary>
         /// start AsyncExchange

@@ -203,8 +203,7 @@ namespace VeldaTec
             public Builder valueAddedTax(List<DetailedAmount> taxList)
             {
                 this._vatNum = taxList.Count;
-                if (this._valueAddedTax == null || this._valueAddedTax.Length < taxList.Count)
-                    this._valueAddedTax = new DetailedAmount[taxList.Count];
+                this._valueAddedTax = new DetailedAmount[taxList.Count];
                 for (int i = 0; i < taxList.Count; i++)
                 {
                     this._valueAddedTax[i] = taxList[i];
@@ -222,8 +221,7 @@ namespace VeldaTec
             public Builder fees(List<DetailedAmount> fees)
             {
                 this._feesNum = fees.Count;
-                if (this._fees == null || this._fees.Length < fees.Count)
-                    this._fees = new DetailedAmount[fees.Count];
+                this._fees = new DetailedAmount[fees.Count];
                 for (int i = 0; i < fees.Count; i++)
                 {
                     this._fees[i] = fees[i];
@@ -283,8 +281,7 @@ namespace VeldaTec
             public Builder receiptConstruct(List<MsgDisplayCapabilities> receiptConstruct)
             {
                 this._receiptItemNum = receiptConstruct.Count;
-                if (this._receiptConstruct == null || this._receiptConstruct.Length < receiptConstruct.Count)
-                    this._receiptConstruct = new MsgDisplayCapabilities[receiptConstruct.Count];
+                this._receiptConstruct = new MsgDisplayCapabilities[receiptConstruct.Count];
                 for (int i = 0; i < receiptConstruct.Count; i++)
                 {
                     this._receiptConstruct[i] = receiptConstruct[i];
@@ -302,8 +299,7 @@ namespace VeldaTec
             public Builder mobilePhone(List<mobilePhoneNumber> mPhoneNo)
             {
                 this._mobileNum = mPhoneNo.Count;
-                if (this._mobilePhone == null || this._mobilePhone.Length < mPhoneNo.Count)
-                    this._mobilePhone = new mobilePhoneNumber[mPhoneNo.Count];
+                this._mobilePhone = new mobilePhoneNumber[mPhoneNo.Count];
                 for (int i = 0; i < mPhoneNo.Count; i++)
                 {
                     this._mobilePhone[i] = mPhoneNo[i];
@@ -387,8 +383,7 @@ namespace VeldaTec
             public Builder addSaleItem(List<RetailerSaleItem> SaleItems)
             {
                 this._saleItemNum = SaleItems.Count;
-                if (this._saleItems == null || this._saleItems.Length < SaleItems.Count)
-                    this._saleItems = new RetailerSaleItem[SaleItems.Count];
+                this._saleItems = new RetailerSaleItem[SaleItems.Count];
                 for (int i = 0; i < SaleItems.Count; i++)
                 {
                     this._saleItems[i] = SaleItems[i];

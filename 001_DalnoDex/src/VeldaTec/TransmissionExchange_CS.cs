@@ -210,8 +210,8 @@ namespace VeldaTec
 
         /// <summary>
         /// The first call creates both the instance and the native handle; later calls return the
-        /// same object without touching the handle. Until this runs, the static handle is
-        /// IntPtr.Zero, so it must come before any other method.
+        /// same object, creating the handle again if it has been released. Until this runs, the
+        /// static handle is IntPtr.Zero, so it must come before any other method.
         /// </summary>
         public static RetailerSettingManager GetInstance()
         {
@@ -219,6 +219,11 @@ namespace VeldaTec
             {
                 _instance = new RetailerSettingManager();
                 intPtrRetailerSettingManager = DLLProgram.CreateRetailerSettingManager();
+            }
+            else if (intPtrRetailerSettingManager == IntPtr.Zero)
+            {
+                intPtrRetailerSettingManager = DLLProgram.CreateRetailerSettingManager();
+                _instance.disposed = false;
             }
                 
             return _instance;

@@ -61,6 +61,8 @@ namespace VeldaTec.Tests
         [Fact]
         public void ConnectionMethodsFilterDiscovery()
         {
+            // A disposed singleton gets a new handle from GetInstance.
+            RetailerSettingManager.GetInstance().Dispose();
             var manager = RetailerSettingManager.GetInstance();
             int seen = -1;
             var discovery = new ST_DiscoverDeviceInfo_Callback_Func { onDiscoverDeviceInfo = (DiscoveredTerminalInfo[] infos, ref int count) => seen = count };

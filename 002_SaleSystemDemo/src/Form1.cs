@@ -1401,7 +1401,7 @@ namespace SaleSystemDemo
          
             CRefund CRefundClass = new CRefund();
 
-            CRefundClass.totalAmount("2.09");
+            CRefundClass.totalAmount("0.09");
             CRefundClass.transactionReference(strTemp);
             CRefundClass.currency(ISO4217ActiveCurrency.USD);
             CRefundClass.gratuity("10");
@@ -2006,7 +2006,7 @@ namespace SaleSystemDemo
                     strLog = "MNAME:" + g_PaymentResult.merchantIdentificationName + "\n";
                     WriteStringToStream(ref outputStream, ref iOffset, strLog);
 
-                    strLog = "TERMINAL ID:" + g_PaymentResult.issuerReferenceData + "\n";
+                    strLog = "TERMINAL ID:" + g_PaymentResult.poiIdentificationId + "\n";
                     WriteStringToStream(ref outputStream, ref iOffset, strLog);
 
                     strLog = "------------------------------\n";

@@ -65,6 +65,7 @@ namespace SaleSystemDemo.Tests
             var received = app.Received("refundResult:");
             Assert.Contains("response:SUCC", received);
             Assert.Contains("transactionType:RFND", received);
+            Assert.Contains("totalAmount:0.09", received);
         }
 
         [Fact]
@@ -112,6 +113,7 @@ namespace SaleSystemDemo.Tests
             app.Click("Print");
 
             Assert.Contains("response:SUCC", app.Received("response:"));
+            Assert.Contains("TERMINAL ID:00000001", System.Text.Encoding.ASCII.GetString(app.On(() => app.Form.combineCommands())));
         }
 
         [Fact]

@@ -191,8 +191,7 @@ namespace VeldaTec
             public Builder valueAddedTax(System.Collections.Generic.List<DetailedAmount> taxList)
             {
                 _vatNum = taxList.Count;
-                if (_valueAddedTax == null || _valueAddedTax.Length < taxList.Count)
-                    _valueAddedTax = new DetailedAmount[taxList.Count];
+                _valueAddedTax = new DetailedAmount[taxList.Count];
                 for(int i = 0; i < taxList.Count; i++)
                 {
                     _valueAddedTax[i] = taxList[i];
@@ -210,8 +209,7 @@ namespace VeldaTec
             public Builder fees(System.Collections.Generic.List<DetailedAmount> fees)
             {
                 _feesNum = fees.Count;
-                if (_fees == null || _fees.Length < fees.Count)
-                    _fees = new DetailedAmount[fees.Count];
+                _fees = new DetailedAmount[fees.Count];
                 for (int i = 0; i < fees.Count; i++)
                 {
                     _fees[i] = fees[i];
@@ -285,8 +283,7 @@ namespace VeldaTec
             public Builder receiptConstruct(System.Collections.Generic.List<MsgDisplayCapabilities> receiptConstruct)
             {
                 _receiptItemNum = receiptConstruct.Count;
-                if (_receiptConstruct == null || _receiptConstruct.Length < receiptConstruct.Count)
-                    _receiptConstruct = new MsgDisplayCapabilities[receiptConstruct.Count];
+                _receiptConstruct = new MsgDisplayCapabilities[receiptConstruct.Count];
                 for(int i = 0; i < receiptConstruct.Count; i++)
                 {
                     _receiptConstruct[i] = receiptConstruct[i];
@@ -304,8 +301,7 @@ namespace VeldaTec
             public Builder mobilePhone(System.Collections.Generic.List<mobilePhoneNumber> mPhoneNo)
             {
                 _mobileNum = mPhoneNo.Count;
-                if (_mobilePhone == null || _mobilePhone.Length < mPhoneNo.Count)
-                    _mobilePhone = new mobilePhoneNumber[mPhoneNo.Count];
+                _mobilePhone = new mobilePhoneNumber[mPhoneNo.Count];
                 for(int i = 0; i < mPhoneNo.Count; i++)
                 {
                     _mobilePhone[i] = mPhoneNo[i];
@@ -408,8 +404,7 @@ namespace VeldaTec
             public Builder addSaleItem(System.Collections.Generic.List<RetailerSaleItem> SaleItems)
             {
                 _saleItemNum = SaleItems.Count;
-                if (_saleItems == null || _saleItems.Length < SaleItems.Count)
-                    _saleItems = new RetailerSaleItem[SaleItems.Count];
+                _saleItems = new RetailerSaleItem[SaleItems.Count];
                 for(int i = 0; i < SaleItems.Count; i++)
                 {
                     _saleItems[i] = SaleItems[i];

@@ -87,14 +87,14 @@ namespace VeldaTec
         /// </summary>
         public bool displayContents(List<ActionMessageParam> displayContents)
         {
-            ActionMessageParam[] wq_act = new ActionMessageParam[5];
+            ActionMessageParam[] actionMessages = new ActionMessageParam[5];
             int nCount = 0;
             nCount = displayContents.Count;
             for (int i = 0; i < displayContents.Count; i++)
             {
-                wq_act[i] = displayContents[i];
+                actionMessages[i] = displayContents[i];
             }
-            return DLLProgram.Display_displayContents(intPtrDisplay, wq_act, nCount);
+            return DLLProgram.Display_displayContents(intPtrDisplay, actionMessages, nCount);
         }
 
         /// <summary>

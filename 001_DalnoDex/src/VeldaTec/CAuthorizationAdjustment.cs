@@ -319,15 +319,15 @@ namespace VeldaTec
         {
             // The size is fixed at 100 whatever the list size; valueAddedTax, fees,
             // receiptConstruct and mobilePhone below use the same bound and copy pattern.
-            RetailerSaleItem[] strInArr = new RetailerSaleItem[100];
+            RetailerSaleItem[] items = new RetailerSaleItem[100];
             int count = 0;
             count = SaleItems.Count;
             for (int i = 0; i < SaleItems.Count; i++)
             {
-                strInArr[i] = SaleItems[i];
+                items[i] = SaleItems[i];
             }
             // count, not the array length of 100, tells the native side how many entries to read.
-            return DLLProgram.AuthorizationAdjustment_addSaleItem(intPtrAuthorizationAdjustment, strInArr, count);
+            return DLLProgram.AuthorizationAdjustment_addSaleItem(intPtrAuthorizationAdjustment, items, count);
         }
         /// <summary>
         /// Uses the same copy as addSaleItem: two tax entries fill slots 0 and 1 and send count 2,
@@ -335,14 +335,14 @@ namespace VeldaTec
         /// </summary>
         public bool valueAddedTax(List<DetailedAmount> taxList)
         {
-            DetailedAmount[] strInArr = new DetailedAmount[100];
+            DetailedAmount[] items = new DetailedAmount[100];
             int count = 0;
             count = taxList.Count;
             for (int i = 0; i < taxList.Count; i++)
             {
-                strInArr[i] = taxList[i];
+                items[i] = taxList[i];
             }
-            return DLLProgram.AuthorizationAdjustment_valueAddedTax(intPtrAuthorizationAdjustment, strInArr, count);
+            return DLLProgram.AuthorizationAdjustment_valueAddedTax(intPtrAuthorizationAdjustment, items, count);
         }
         /// <summary>
         /// Fees use the same DetailedAmount type and 100-slot copy as valueAddedTax but a different
@@ -350,14 +350,14 @@ namespace VeldaTec
         /// </summary>
         public bool fees(List<DetailedAmount> fees)
         {
-            DetailedAmount[] strInArr = new DetailedAmount[100];
+            DetailedAmount[] items = new DetailedAmount[100];
             int count = 0;
             count = fees.Count;
             for (int i = 0; i < fees.Count; i++)
             {
-                strInArr[i] = fees[i];
+                items[i] = fees[i];
             }
-            return DLLProgram.AuthorizationAdjustment_fees(intPtrAuthorizationAdjustment, strInArr, count);
+            return DLLProgram.AuthorizationAdjustment_fees(intPtrAuthorizationAdjustment, items, count);
         }
         /// <summary>
         /// Uses the same 100-slot copy as the other list setters, holding MsgDisplayCapabilities
@@ -365,14 +365,14 @@ namespace VeldaTec
         /// </summary>
         public bool receiptConstruct(List<MsgDisplayCapabilities> receiptConstruct)
         {
-            MsgDisplayCapabilities[] strInArr = new MsgDisplayCapabilities[100];
+            MsgDisplayCapabilities[] items = new MsgDisplayCapabilities[100];
             int count = 0;
             count = receiptConstruct.Count;
             for (int i = 0; i < receiptConstruct.Count; i++)
             {
-                strInArr[i] = receiptConstruct[i];
+                items[i] = receiptConstruct[i];
             }
-            return DLLProgram.AuthorizationAdjustment_receiptConstruct(intPtrAuthorizationAdjustment, strInArr, count);
+            return DLLProgram.AuthorizationAdjustment_receiptConstruct(intPtrAuthorizationAdjustment, items, count);
         }
         /// <summary>
         /// Uses the same copy pattern, so more than 100 phone numbers throws before the native
@@ -380,14 +380,14 @@ namespace VeldaTec
         /// </summary>
         public bool mobilePhone(List<mobilePhoneNumber> mPhoneNo)
         {
-            mobilePhoneNumber[] strInArr = new mobilePhoneNumber[100];
+            mobilePhoneNumber[] items = new mobilePhoneNumber[100];
             int count = 0;
             count = mPhoneNo.Count;
             for (int i = 0; i < mPhoneNo.Count; i++)
             {
-                strInArr[i] = mPhoneNo[i];
+                items[i] = mPhoneNo[i];
             }
-            return DLLProgram.AuthorizationAdjustment_mobilePhone(intPtrAuthorizationAdjustment, strInArr, count);
+            return DLLProgram.AuthorizationAdjustment_mobilePhone(intPtrAuthorizationAdjustment, items, count);
         }
         
         /// <summary>

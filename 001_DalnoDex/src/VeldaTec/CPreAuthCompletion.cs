@@ -644,7 +644,7 @@ namespace VeldaTec
         public bool addSaleItem(List<RetailerSaleItem> SaleItems)
         {
             // 取上限值100
-            RetailerSaleItem[] tempA = new RetailerSaleItem[100];
+            RetailerSaleItem[] items = new RetailerSaleItem[100];
 
             // 赋值个数
             int SaleItemsSize = 0;
@@ -659,12 +659,12 @@ namespace VeldaTec
             // and IndexOutOfRangeException is thrown, so nothing is sent.
             for (int i = 0; i < SaleItems.Count; i++)
             {
-                tempA[i] = SaleItems[i];
+                items[i] = SaleItems[i];
             }
 
             // The whole 100-slot array goes to the native call together with the count; an empty
             // list sends 100 default slots and a count of 0.
-            return DLLProgram.PreAuthCompletion_addSaleItem(intPtrPreAuthCompletion, tempA, SaleItemsSize);
+            return DLLProgram.PreAuthCompletion_addSaleItem(intPtrPreAuthCompletion, items, SaleItemsSize);
         }
 
         /// <summary>
@@ -674,7 +674,7 @@ namespace VeldaTec
         public bool valueAddedTax(List<DetailedAmount> taxList)
         {
             // 取上限值100
-            DetailedAmount[] tempA = new DetailedAmount[100];
+            DetailedAmount[] items = new DetailedAmount[100];
 
             // 赋值个数
             int tempSize = 0;
@@ -686,10 +686,10 @@ namespace VeldaTec
             // A 101st entry throws IndexOutOfRangeException at index 100, before the native call.
             for (int i = 0; i < taxList.Count; i++)
             {
-                tempA[i] = taxList[i];
+                items[i] = taxList[i];
             }
 
-            return DLLProgram.PreAuthCompletion_valueAddedTax(intPtrPreAuthCompletion, tempA, tempSize);
+            return DLLProgram.PreAuthCompletion_valueAddedTax(intPtrPreAuthCompletion, items, tempSize);
         }
 
         /// <summary>
@@ -699,7 +699,7 @@ namespace VeldaTec
         public bool fees(List<DetailedAmount> fees)
         {
             // 取上限值100
-            DetailedAmount[] tempA = new DetailedAmount[100];
+            DetailedAmount[] items = new DetailedAmount[100];
 
             // 赋值个数
             int tempSize = 0;
@@ -709,10 +709,10 @@ namespace VeldaTec
 
             for (int i = 0; i < fees.Count; i++)
             {
-                tempA[i] = fees[i];
+                items[i] = fees[i];
             }
 
-            return DLLProgram.PreAuthCompletion_fees(intPtrPreAuthCompletion, tempA, tempSize);
+            return DLLProgram.PreAuthCompletion_fees(intPtrPreAuthCompletion, items, tempSize);
         }
 
         /// <summary>
@@ -722,7 +722,7 @@ namespace VeldaTec
         public bool receiptConstruct(List<MsgDisplayCapabilities> receiptConstruct)
         {
             // 取上限值100
-            MsgDisplayCapabilities[] tempA = new MsgDisplayCapabilities[100];
+            MsgDisplayCapabilities[] items = new MsgDisplayCapabilities[100];
 
             // 赋值个数
             int tempSize = 0;
@@ -733,10 +733,10 @@ namespace VeldaTec
 
             for (int i = 0; i < receiptConstruct.Count; i++)
             {
-                tempA[i] = receiptConstruct[i];
+                items[i] = receiptConstruct[i];
             }
 
-            return DLLProgram.PreAuthCompletion_receiptConstruct(intPtrPreAuthCompletion, tempA, tempSize);
+            return DLLProgram.PreAuthCompletion_receiptConstruct(intPtrPreAuthCompletion, items, tempSize);
         }
 
         /// <summary>

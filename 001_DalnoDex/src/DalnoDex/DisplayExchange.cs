@@ -10,8 +10,8 @@ namespace DalnoDex
         private const int CallbackFailed = -2;
 
         private static readonly object CallbackSyncRoot = new object();
-        private static readonly Dictionary<CallbackState, Delegate[]> PendingCallbacks =
-            new Dictionary<CallbackState, Delegate[]>();
+        private static readonly Dictionary<CallbackState, DisplayCallbacks> PendingCallbacks =
+            new Dictionary<CallbackState, DisplayCallbacks>();
 
         private readonly DisplayNativeAdapter _native;
         private int _started;
@@ -59,21 +59,20 @@ namespace DalnoDex
             var state = new CallbackState(resultCallback, errorCallback);
             try
             {
-                DisplayErrorCallback onError = (code, message) =>
-                    OnNativeError(state, code, message);
-                DisplayResultCallback onResult = nativeResult =>
-                    OnNativeResult(state, nativeResult);
-                lock (CallbackSyncRoot)
-                {
-                    PendingCallbacks[state] = new Delegate[] { onError, onResult };
-                }
                 var callbacks = new DisplayCallbacks
                 {
-                    OnError = onError,
-                    OnResult = onResult
+                    OnError = (code, message) =>
+                        OnNativeError(state, code, message),
+                    OnResult = nativeResult =>
+                        OnNativeResult(state, nativeResult)
                 };
+                lock (CallbackSyncRoot)
+                {
+                    PendingCallbacks[state] = callbacks;
+                }
                 if (!_native.Start(callbacks))
                 {
+                    ReleaseCallbacks(state);
                     ExchangeIdentification = string.Empty;
                     return string.Empty;
                 }
@@ -102,10 +101,7 @@ namespace DalnoDex
             int code,
             string message)
         {
-            lock (CallbackSyncRoot)
-            {
-                PendingCallbacks.Remove(callbacks);
-            }
+            ReleaseCallbacks(callbacks);
             try
             {
                 callbacks.ErrorCallback?.Invoke(code, message ?? string.Empty);
@@ -120,10 +116,7 @@ namespace DalnoDex
             CallbackState callbacks,
             DisplayNativeResult nativeResult)
         {
-            lock (CallbackSyncRoot)
-            {
-                PendingCallbacks.Remove(callbacks);
-            }
+            ReleaseCallbacks(callbacks);
             var nativeOutputs = nativeResult.OutputResults;
             var outputCount = nativeOutputs == null
                 ? 0
@@ -174,6 +167,14 @@ namespace DalnoDex
                 {
                     // Preserve callback isolation even if the error consumer faults.
                 }
+            }
+        }
+
+        private static void ReleaseCallbacks(CallbackState callbacks)
+        {
+            lock (CallbackSyncRoot)
+            {
+                PendingCallbacks.Remove(callbacks);
             }
         }
 

@@ -218,9 +218,8 @@ namespace VeldaTec
             if (_instance == null)
             {
                 _instance = new RetailerSettingManager();
-                intPtrRetailerSettingManager = DLLProgram.CreateRetailerSettingManager();
             }
-            else if (intPtrRetailerSettingManager == IntPtr.Zero)
+            if (intPtrRetailerSettingManager == IntPtr.Zero)
             {
                 intPtrRetailerSettingManager = DLLProgram.CreateRetailerSettingManager();
                 _instance.disposed = false;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using DalnoDex.Internal;
 
 namespace DalnoDex
@@ -139,11 +140,17 @@ namespace DalnoDex
                 throw new InvalidOperationException($"{nameof(AbortExchange)} can only be started once.");
             }
 
-            SetCallbacks(resultCallback, errorCallback);
+            var state = new CallbackState(resultCallback, errorCallback);
+            var callbacks = AbortNativeAdapter.NativeCallbacks((code, message) => OnNativeError(state, code, message), result => OnNativeResult(state, result));
+            lock (CallbackSyncRoot)
+            {
+                PendingCallbacks[state] = callbacks;
+            }
             try
             {
-                if (!_native.Start())
+                if (!_native.Start(callbacks))
                 {
+                    ReleaseCallbacks(state);
                     ExchangeIdentification = string.Empty;
                     return string.Empty;
                 }
@@ -157,9 +164,9 @@ namespace DalnoDex
             }
         }
 
-        internal static void OnNativeError(int code, string message)
+        private static void OnNativeError(CallbackState callbacks, int code, string message)
         {
-            var callbacks = GetCallbacks();
+            ReleaseCallbacks(callbacks);
             try
             {
                 callbacks.ErrorCallback?.Invoke(code, message ?? string.Empty);
@@ -170,9 +177,9 @@ namespace DalnoDex
             }
         }
 
-        internal static void OnNativeResult(AbortResult result)
+        private static void OnNativeResult(CallbackState callbacks, AbortResult result)
         {
-            var callbacks = GetCallbacks();
+            ReleaseCallbacks(callbacks);
             try
             {
                 callbacks.ResultCallback?.Invoke(result);
@@ -198,21 +205,11 @@ namespace DalnoDex
             }
         }
 
-        private static void SetCallbacks(
-            Action<AbortResult> resultCallback,
-            Action<int, string> errorCallback)
+        private static void ReleaseCallbacks(CallbackState callbacks)
         {
             lock (CallbackSyncRoot)
             {
-                _callbacks = new CallbackState(resultCallback, errorCallback);
-            }
-        }
-
-        private static CallbackState GetCallbacks()
-        {
-            lock (CallbackSyncRoot)
-            {
-                return _callbacks;
+                PendingCallbacks.Remove(callbacks);
             }
         }
 
@@ -230,7 +227,7 @@ namespace DalnoDex
         private readonly AbortNativeAdapter _native;
         private int _started;
         private static readonly object CallbackSyncRoot = new object();
-        private static CallbackState _callbacks = new CallbackState(null, null);
+        private static readonly Dictionary<CallbackState, AbortNativeCallbacks> PendingCallbacks = new Dictionary<CallbackState, AbortNativeCallbacks>();
 
         private sealed class CallbackState
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using DalnoDex.Internal;
 
@@ -103,11 +104,14 @@ namespace DalnoDex
             if (resultCallback == null) throw new ArgumentNullException("resultCallback");
             if (errorCallback == null) throw new ArgumentNullException("errorCallback");
             if (Interlocked.CompareExchange(ref _started, 1, 0) != 0) throw new InvalidOperationException("AuthAdjustmentExchange can only be started once.");
-            SetCallbacks(resultCallback, errorCallback);
+            CallbackState state = new CallbackState(resultCallback, errorCallback);
+            AuthAdjustmentNativeCallbacks callbacks = AuthAdjustmentNativeAdapter.NativeCallbacks((code, message) => OnNativeError(state, code, message), result => OnNativeResult(state, result));
+            lock (CallbackSyncRoot) { PendingCallbacks[state] = callbacks; }
             try
             {
-                if (!_native.Start())
+                if (!_native.Start(callbacks))
                 {
+                    ReleaseCallbacks(state);
                     ExchangeIdentification = string.Empty;
                     return string.Empty;
                 }
@@ -116,13 +120,12 @@ namespace DalnoDex
             }
             finally { _native.Dispose(); }
         }
-        internal static void OnNativeError(int code, string message) { CallbackState callbacks = GetCallbacks(); try { if (callbacks.ErrorCallback != null) callbacks.ErrorCallback(code, message ?? string.Empty); } catch { } }
-        internal static void OnNativeResult(AuthAdjustmentResult result) { CallbackState callbacks = GetCallbacks(); try { if (callbacks.ResultCallback != null) callbacks.ResultCallback(result); } catch (Exception exception) { try { if (callbacks.ErrorCallback != null) callbacks.ErrorCallback(CallbackFailed, exception.Message); } catch { } } }
+        private static void OnNativeError(CallbackState callbacks, int code, string message) { ReleaseCallbacks(callbacks); try { if (callbacks.ErrorCallback != null) callbacks.ErrorCallback(code, message ?? string.Empty); } catch { } }
+        private static void OnNativeResult(CallbackState callbacks, AuthAdjustmentResult result) { ReleaseCallbacks(callbacks); try { if (callbacks.ResultCallback != null) callbacks.ResultCallback(result); } catch (Exception exception) { try { if (callbacks.ErrorCallback != null) callbacks.ErrorCallback(CallbackFailed, exception.Message); } catch { } } }
         private void EnsureNotStarted() { if (Volatile.Read(ref _started) != 0) throw new InvalidOperationException("AuthAdjustmentExchange routing cannot be changed after start."); }
         private static readonly object CallbackSyncRoot = new object();
-        private static CallbackState _callbacks = new CallbackState(null, null);
-        private static void SetCallbacks(Action<AuthAdjustmentResult> resultCallback, Action<int, string> errorCallback) { lock (CallbackSyncRoot) { _callbacks = new CallbackState(resultCallback, errorCallback); } }
-        private static CallbackState GetCallbacks() { lock (CallbackSyncRoot) { return _callbacks; } }
+        private static readonly Dictionary<CallbackState, AuthAdjustmentNativeCallbacks> PendingCallbacks = new Dictionary<CallbackState, AuthAdjustmentNativeCallbacks>();
+        private static void ReleaseCallbacks(CallbackState callbacks) { lock (CallbackSyncRoot) { PendingCallbacks.Remove(callbacks); } }
         private sealed class CallbackState
         {
             internal CallbackState(Action<AuthAdjustmentResult> resultCallback, Action<int, string> errorCallback) { ResultCallback = resultCallback; ErrorCallback = errorCallback; }

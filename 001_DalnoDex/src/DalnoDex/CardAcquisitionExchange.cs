@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using DalnoDex.Internal;
 
@@ -47,11 +48,17 @@ namespace DalnoDex
                 throw new InvalidOperationException("CardAcquisitionExchange can only be started once.");
             }
 
-            SetCallbacks(resultCallback, errorCallback);
+            CallbackState state = new CallbackState(resultCallback, errorCallback);
+            CardAcquisitionNativeCallbacks callbacks = CardAuthenticationNativeAdapter.NativeCallbacks((code, message) => OnNativeError(state, code, message), result => OnNativeResult(state, result));
+            lock (CallbackSyncRoot)
+            {
+                PendingCallbacks[state] = callbacks;
+            }
             try
             {
-                if (!_native.Start())
+                if (!_native.Start(callbacks))
                 {
+                    ReleaseCallbacks(state);
                     // Open failure returns an empty exchangeId and does not call errorCallback.
                     ExchangeIdentification = string.Empty;
                     return string.Empty;
@@ -66,9 +73,9 @@ namespace DalnoDex
             }
         }
 
-        internal static void OnNativeError(int code, string message)
+        private static void OnNativeError(CallbackState callbacks, int code, string message)
         {
-            CallbackState callbacks = GetCallbacks();
+            ReleaseCallbacks(callbacks);
 
             try
             {
@@ -79,9 +86,9 @@ namespace DalnoDex
             }
         }
 
-        internal static void OnNativeResult(CardAcquisitionResult result)
+        private static void OnNativeResult(CallbackState callbacks, CardAcquisitionResult result)
         {
-            CallbackState callbacks = GetCallbacks();
+            ReleaseCallbacks(callbacks);
             try
             {
                 callbacks.ResultCallback?.Invoke(result);
@@ -106,19 +113,11 @@ namespace DalnoDex
             }
         }
 
-        private static void SetCallbacks(Action<CardAcquisitionResult> resultCallback, Action<int, string> errorCallback)
+        private static void ReleaseCallbacks(CallbackState callbacks)
         {
             lock (CallbackSyncRoot)
             {
-                _callbacks = new CallbackState(resultCallback, errorCallback);
-            }
-        }
-
-        private static CallbackState GetCallbacks()
-        {
-            lock (CallbackSyncRoot)
-            {
-                return _callbacks;
+                PendingCallbacks.Remove(callbacks);
             }
         }
 
@@ -136,6 +135,6 @@ namespace DalnoDex
         }
 
         private static readonly object CallbackSyncRoot = new object();
-        private static CallbackState _callbacks = new CallbackState(null, null);
+        private static readonly Dictionary<CallbackState, CardAcquisitionNativeCallbacks> PendingCallbacks = new Dictionary<CallbackState, CardAcquisitionNativeCallbacks>();
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using DalnoDex.Internal;
 
 namespace DalnoDex;
@@ -10,7 +11,7 @@ public sealed class MessageStatusExchange
     private int _started;
 
     private static readonly object CallbackSyncRoot = new();
-    private static CallbackState _callbacks = new(null, null);
+    private static readonly Dictionary<CallbackState, MessageStatusNativeCallbacks> PendingCallbacks = new();
 
     internal MessageStatusExchange(MessageStatusParam param)
     {
@@ -37,11 +38,17 @@ public sealed class MessageStatusExchange
         if (System.Threading.Interlocked.CompareExchange(ref _started, 1, 0) != 0)
             throw new InvalidOperationException("MessageStatusExchange can only be started once.");
 
-        SetCallbacks(resultCallback, errorCallback);
+        var state = new CallbackState(resultCallback, errorCallback);
+        var callbacks = MessageStatusNativeAdapter.NativeCallbacks((code, message) => OnNativeError(state, code, message), result => OnNativeResult(state, result));
+        lock (CallbackSyncRoot)
+        {
+            PendingCallbacks[state] = callbacks;
+        }
         try
         {
-            if (!_native.Start())
+            if (!_native.Start(callbacks))
             {
+                ReleaseCallbacks(state);
                 ExchangeIdentification = string.Empty;
                 return string.Empty;
             }
@@ -54,15 +61,15 @@ public sealed class MessageStatusExchange
         }
     }
 
-    internal static void OnNativeError(int code, string? message)
+    private static void OnNativeError(CallbackState callbacks, int code, string? message)
     {
-        var callbacks = GetCallbacks();
+        ReleaseCallbacks(callbacks);
         try { callbacks.ErrorCallback?.Invoke(code, message ?? string.Empty); } catch { }
     }
 
-    internal static void OnNativeResult(MessageStatusResult result)
+    private static void OnNativeResult(CallbackState callbacks, MessageStatusResult result)
     {
-        var callbacks = GetCallbacks();
+        ReleaseCallbacks(callbacks);
         try { callbacks.ResultCallback?.Invoke(result); }
         catch (Exception e)
         {
@@ -76,19 +83,11 @@ public sealed class MessageStatusExchange
             throw new InvalidOperationException("MessageStatusExchange routing cannot be changed after start.");
     }
 
-    private static void SetCallbacks(Action<MessageStatusResult> resultCallback, Action<int, string> errorCallback)
+    private static void ReleaseCallbacks(CallbackState callbacks)
     {
         lock (CallbackSyncRoot)
         {
-            _callbacks = new CallbackState(resultCallback, errorCallback);
-        }
-    }
-
-    private static CallbackState GetCallbacks()
-    {
-        lock (CallbackSyncRoot)
-        {
-            return _callbacks;
+            PendingCallbacks.Remove(callbacks);
         }
     }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using DalnoDex.Internal;
 
@@ -9,7 +10,7 @@ namespace DalnoDex
         private const int CallbackFailed = -2;
 
         private static readonly object CallbackSyncRoot = new object();
-        private static CallbackState _callbacks = new CallbackState(null, null);
+        private static readonly Dictionary<CallbackState, NfcTagNativeCallbacks> PendingCallbacks = new Dictionary<CallbackState, NfcTagNativeCallbacks>();
 
         private readonly NFCTagNativeAdapter _native;
         private int _started;
@@ -54,11 +55,17 @@ namespace DalnoDex
                     "NFCTagExchange can only be started once.");
             }
 
-            SetCallbacks(resultCallback, errorCallback);
+            var state = new CallbackState(resultCallback, errorCallback);
+            var callbacks = NFCTagNativeAdapter.NativeCallbacks((code, message) => OnNativeError(state, code, message), result => OnNativeResult(state, result));
+            lock (CallbackSyncRoot)
+            {
+                PendingCallbacks[state] = callbacks;
+            }
             try
             {
-                if (!_native.Start())
+                if (!_native.Start(callbacks))
                 {
+                    ReleaseCallbacks(state);
                     ExchangeIdentification = string.Empty;
                     return string.Empty;
                 }
@@ -73,9 +80,9 @@ namespace DalnoDex
             }
         }
 
-        internal static void OnNativeError(int code, string message)
+        private static void OnNativeError(CallbackState callbacks, int code, string message)
         {
-            var callbacks = GetCallbacks();
+            ReleaseCallbacks(callbacks);
             try
             {
                 callbacks.ErrorCallback?.Invoke(code, message ?? string.Empty);
@@ -86,9 +93,9 @@ namespace DalnoDex
             }
         }
 
-        internal static void OnNativeResult(NFCTagResult result)
+        private static void OnNativeResult(CallbackState callbacks, NFCTagResult result)
         {
-            var callbacks = GetCallbacks();
+            ReleaseCallbacks(callbacks);
             try
             {
                 callbacks.ResultCallback?.Invoke(result);
@@ -117,21 +124,11 @@ namespace DalnoDex
             }
         }
 
-        private static void SetCallbacks(
-            Action<NFCTagResult> resultCallback,
-            Action<int, string> errorCallback)
+        private static void ReleaseCallbacks(CallbackState callbacks)
         {
             lock (CallbackSyncRoot)
             {
-                _callbacks = new CallbackState(resultCallback, errorCallback);
-            }
-        }
-
-        private static CallbackState GetCallbacks()
-        {
-            lock (CallbackSyncRoot)
-            {
-                return _callbacks;
+                PendingCallbacks.Remove(callbacks);
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using DalnoDex.Internal;
 
@@ -12,10 +13,8 @@ namespace DalnoDex
     public sealed class PaymentExchange
     {
         private const int CallbackFailed = -2;
-        private static readonly PaymentErrorCallback NativeErrorCallback = OnNativeError;
-        private static readonly PaymentResultCallback NativeResultCallback = OnNativeResult;
         private static readonly object CallbackSyncRoot = new object();
-        private static CallbackState _callbacks = new CallbackState(null, null);
+        private static readonly Dictionary<CallbackState, PaymentCallbacks> PendingCallbacks = new Dictionary<CallbackState, PaymentCallbacks>();
 
         private readonly PaymentNativeAdapter _native;
         private int _started;
@@ -59,17 +58,22 @@ namespace DalnoDex
                 throw new InvalidOperationException("PaymentExchange can only be started once.");
             }
 
-            SetCallbacks(resultCallback, errorCallback);
+            var state = new CallbackState(resultCallback, errorCallback);
             try
             {
                 var nativeCallbacks = new PaymentCallbacks
                 {
-                    OnError = NativeErrorCallback,
-                    OnResult = NativeResultCallback,
+                    OnError = (code, message) => OnNativeError(state, code, message),
+                    OnResult = nativeResult => OnNativeResult(state, nativeResult),
                 };
+                lock (CallbackSyncRoot)
+                {
+                    PendingCallbacks[state] = nativeCallbacks;
+                }
 
                 if (!_native.Start(nativeCallbacks))
                 {
+                    ReleaseCallbacks(state);
                     ExchangeIdentification = string.Empty;
                     return string.Empty;
                 }
@@ -83,9 +87,9 @@ namespace DalnoDex
             }
         }
 
-        private static void OnNativeError(int code, string message)
+        private static void OnNativeError(CallbackState callbacks, int code, string message)
         {
-            CallbackState callbacks = GetCallbacks();
+            ReleaseCallbacks(callbacks);
             try
             {
                 callbacks.ErrorCallback?.Invoke(code, message ?? string.Empty);
@@ -95,9 +99,9 @@ namespace DalnoDex
             }
         }
 
-        private static void OnNativeResult(PaymentNativeResult nativeResult)
+        private static void OnNativeResult(CallbackState callbacks, PaymentNativeResult nativeResult)
         {
-            CallbackState callbacks = GetCallbacks();
+            ReleaseCallbacks(callbacks);
             try
             {
                 callbacks.ResultCallback?.Invoke(PaymentNativeMapper.ToPublicResult(nativeResult));
@@ -122,19 +126,11 @@ namespace DalnoDex
             }
         }
 
-        private static void SetCallbacks(Action<PaymentResult> resultCallback, Action<int, string> errorCallback)
+        private static void ReleaseCallbacks(CallbackState callbacks)
         {
             lock (CallbackSyncRoot)
             {
-                _callbacks = new CallbackState(resultCallback, errorCallback);
-            }
-        }
-
-        private static CallbackState GetCallbacks()
-        {
-            lock (CallbackSyncRoot)
-            {
-                return _callbacks;
+                PendingCallbacks.Remove(callbacks);
             }
         }
 

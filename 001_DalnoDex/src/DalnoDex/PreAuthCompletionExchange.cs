@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using DalnoDex.Internal;
 
@@ -9,7 +10,7 @@ namespace DalnoDex
         private const int CallbackFailed = -2;
 
         private static readonly object CallbackSyncRoot = new object();
-        private static CallbackState _callbacks = new CallbackState(null, null);
+        private static readonly Dictionary<CallbackState, PreAuthCompletionNativeCallbacks> PendingCallbacks = new Dictionary<CallbackState, PreAuthCompletionNativeCallbacks>();
 
         private readonly PreAuthCompletionNativeAdapter _native;
         private int _started;
@@ -51,11 +52,17 @@ namespace DalnoDex
                 throw new InvalidOperationException("PreAuthCompletionExchange can only be started once.");
             }
 
-            SetCallbacks(resultCallback, errorCallback);
+            CallbackState state = new CallbackState(resultCallback, errorCallback);
+            PreAuthCompletionNativeCallbacks callbacks = PreAuthCompletionNativeAdapter.NativeCallbacks((code, message) => OnNativeError(state, code, message), result => OnNativeResult(state, result));
+            lock (CallbackSyncRoot)
+            {
+                PendingCallbacks[state] = callbacks;
+            }
             try
             {
-                if (!this._native.Start())
+                if (!this._native.Start(callbacks))
                 {
+                    ReleaseCallbacks(state);
                     this.ExchangeIdentification = string.Empty;
                     return string.Empty;
                 }
@@ -69,9 +76,9 @@ namespace DalnoDex
             }
         }
 
-        internal static void OnNativeError(int code, string message)
+        private static void OnNativeError(CallbackState callbacks, int code, string message)
         {
-            CallbackState callbacks = GetCallbacks();
+            ReleaseCallbacks(callbacks);
             try
             {
                 if (callbacks.ErrorCallback != null)
@@ -84,9 +91,9 @@ namespace DalnoDex
             }
         }
 
-        internal static void OnNativeResult(PreAuthCompletionResult result)
+        private static void OnNativeResult(CallbackState callbacks, PreAuthCompletionResult result)
         {
-            CallbackState callbacks = GetCallbacks();
+            ReleaseCallbacks(callbacks);
             try
             {
                 if (callbacks.ResultCallback != null)
@@ -117,19 +124,11 @@ namespace DalnoDex
             }
         }
 
-        private static void SetCallbacks(Action<PreAuthCompletionResult> resultCallback, Action<int, string> errorCallback)
+        private static void ReleaseCallbacks(CallbackState callbacks)
         {
             lock (CallbackSyncRoot)
             {
-                _callbacks = new CallbackState(resultCallback, errorCallback);
-            }
-        }
-
-        private static CallbackState GetCallbacks()
-        {
-            lock (CallbackSyncRoot)
-            {
-                return _callbacks;
+                PendingCallbacks.Remove(callbacks);
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using DalnoDex.Internal;
 
@@ -47,11 +48,17 @@ namespace DalnoDex
                 throw new InvalidOperationException("PreAuthExchange can only be started once.");
             }
 
-            SetCallbacks(resultCallback, errorCallback);
+            CallbackState state = new CallbackState(resultCallback, errorCallback);
+            PreAuthNativeCallbacks callbacks = PreAuthNativeAdapter.NativeCallbacks((code, message) => OnNativeError(state, code, message), result => OnNativeResult(state, result));
+            lock (CallbackSyncRoot)
+            {
+                PendingCallbacks[state] = callbacks;
+            }
             try
             {
-                if (!_native.Start())
+                if (!_native.Start(callbacks))
                 {
+                    ReleaseCallbacks(state);
                     // Open failure returns an empty exchangeId and does not call errorCallback.
                     ExchangeIdentification = string.Empty;
                     return string.Empty;
@@ -66,9 +73,9 @@ namespace DalnoDex
             }
         }
 
-        internal static void OnNativeError(int code, string message)
+        private static void OnNativeError(CallbackState callbacks, int code, string message)
         {
-            CallbackState callbacks = GetCallbacks();
+            ReleaseCallbacks(callbacks);
             try
             {
                 callbacks.ErrorCallback?.Invoke(code, message ?? string.Empty);
@@ -78,9 +85,9 @@ namespace DalnoDex
             }
         }
 
-        internal static void OnNativeResult(PreAuthResult result)
+        private static void OnNativeResult(CallbackState callbacks, PreAuthResult result)
         {
-            CallbackState callbacks = GetCallbacks();
+            ReleaseCallbacks(callbacks);
             try
             {
                 callbacks.ResultCallback?.Invoke(result);
@@ -105,19 +112,11 @@ namespace DalnoDex
             }
         }
 
-        private static void SetCallbacks(Action<PreAuthResult> resultCallback, Action<int, string> errorCallback)
+        private static void ReleaseCallbacks(CallbackState callbacks)
         {
             lock (CallbackSyncRoot)
             {
-                _callbacks = new CallbackState(resultCallback, errorCallback);
-            }
-        }
-
-        private static CallbackState GetCallbacks()
-        {
-            lock (CallbackSyncRoot)
-            {
-                return _callbacks;
+                PendingCallbacks.Remove(callbacks);
             }
         }
 
@@ -135,6 +134,6 @@ namespace DalnoDex
         }
 
         private static readonly object CallbackSyncRoot = new object();
-        private static CallbackState _callbacks = new CallbackState(null, null);
+        private static readonly Dictionary<CallbackState, PreAuthNativeCallbacks> PendingCallbacks = new Dictionary<CallbackState, PreAuthNativeCallbacks>();
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using DalnoDex.Internal;
 
@@ -9,11 +10,8 @@ namespace DalnoDex
         private const int CallbackFailed = -2;
 
         private static readonly object CallbackSyncRoot = new object();
-        private static readonly PrintErrorCallback NativeErrorCallback =
-            OnNativeError;
-        private static readonly PrintResultCallback NativeResultCallback =
-            OnNativeResult;
-        private static CallbackState _callbacks = new CallbackState(null, null);
+        private static readonly Dictionary<CallbackState, PrintCallbacks> PendingCallbacks =
+            new Dictionary<CallbackState, PrintCallbacks>();
 
         private readonly PrintNativeAdapter _native;
         private int _started;
@@ -58,16 +56,23 @@ namespace DalnoDex
                     "PrintExchange can only be started once.");
             }
 
-            SetCallbacks(resultCallback, errorCallback);
+            var state = new CallbackState(resultCallback, errorCallback);
             try
             {
                 var callbacks = new PrintCallbacks
                 {
-                    OnError = NativeErrorCallback,
-                    OnResult = NativeResultCallback
+                    OnError = (code, message) =>
+                        OnNativeError(state, code, message),
+                    OnResult = nativeResult =>
+                        OnNativeResult(state, nativeResult)
                 };
+                lock (CallbackSyncRoot)
+                {
+                    PendingCallbacks[state] = callbacks;
+                }
                 if (!_native.Start(callbacks))
                 {
+                    ReleaseCallbacks(state);
                     ExchangeIdentification = string.Empty;
                     return string.Empty;
                 }
@@ -91,9 +96,12 @@ namespace DalnoDex
             }
         }
 
-        private static void OnNativeError(int code, string message)
+        private static void OnNativeError(
+            CallbackState callbacks,
+            int code,
+            string message)
         {
-            var callbacks = GetCallbacks();
+            ReleaseCallbacks(callbacks);
             try
             {
                 callbacks.ErrorCallback?.Invoke(code, message ?? string.Empty);
@@ -104,8 +112,11 @@ namespace DalnoDex
             }
         }
 
-        private static void OnNativeResult(PrintNativeResult nativeResult)
+        private static void OnNativeResult(
+            CallbackState callbacks,
+            PrintNativeResult nativeResult)
         {
+            ReleaseCallbacks(callbacks);
             var result = new PrintResult
             {
                 ExchangeIdentification =
@@ -124,7 +135,6 @@ namespace DalnoDex
                     nativeResult.IssuerReferenceData
             };
 
-            var callbacks = GetCallbacks();
             try
             {
                 callbacks.ResultCallback?.Invoke(result);
@@ -144,21 +154,11 @@ namespace DalnoDex
             }
         }
 
-        private static void SetCallbacks(
-            Action<PrintResult> resultCallback,
-            Action<int, string> errorCallback)
+        private static void ReleaseCallbacks(CallbackState callbacks)
         {
             lock (CallbackSyncRoot)
             {
-                _callbacks = new CallbackState(resultCallback, errorCallback);
-            }
-        }
-
-        private static CallbackState GetCallbacks()
-        {
-            lock (CallbackSyncRoot)
-            {
-                return _callbacks;
+                PendingCallbacks.Remove(callbacks);
             }
         }
 

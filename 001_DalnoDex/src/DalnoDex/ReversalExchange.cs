@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using DalnoDex.Internal;
 
@@ -8,7 +9,7 @@ public sealed class ReversalExchange
 {
     private const int CallbackFailed = -2;
     private static readonly object CallbackSyncRoot = new();
-    private static CallbackState _callbacks = new(null, null);
+    private static readonly Dictionary<CallbackState, ReversalNativeCallbacks> PendingCallbacks = new();
 
     private readonly ReversalNativeAdapter _native;
     private int _started;
@@ -44,11 +45,17 @@ public sealed class ReversalExchange
         if (Interlocked.CompareExchange(ref _started, 1, 0) != 0)
             throw new InvalidOperationException("ReversalExchange can only be started once.");
 
-        SetCallbacks(resultCallback, errorCallback);
+        var state = new CallbackState(resultCallback, errorCallback);
+        var callbacks = ReversalNativeAdapter.NativeCallbacks((code, message) => OnNativeError(state, code, message), result => OnNativeResult(state, result));
+        lock (CallbackSyncRoot)
+        {
+            PendingCallbacks[state] = callbacks;
+        }
         try
         {
-            if (!_native.Start())
+            if (!_native.Start(callbacks))
             {
+                ReleaseCallbacks(state);
                 ExchangeIdentification = string.Empty;
                 return string.Empty;
             }
@@ -62,9 +69,9 @@ public sealed class ReversalExchange
         }
     }
 
-    internal static void OnNativeError(int code, string message)
+    private static void OnNativeError(CallbackState callbacks, int code, string message)
     {
-        var callbacks = GetCallbacks();
+        ReleaseCallbacks(callbacks);
         try
         {
             callbacks.ErrorCallback?.Invoke(code, message ?? string.Empty);
@@ -75,9 +82,9 @@ public sealed class ReversalExchange
         }
     }
 
-    internal static void OnNativeResult(ReversalResult result)
+    private static void OnNativeResult(CallbackState callbacks, ReversalResult result)
     {
-        var callbacks = GetCallbacks();
+        ReleaseCallbacks(callbacks);
         try
         {
             callbacks.ResultCallback?.Invoke(result);
@@ -101,19 +108,11 @@ public sealed class ReversalExchange
             throw new InvalidOperationException("ReversalExchange routing cannot be changed after start.");
     }
 
-    private static void SetCallbacks(Action<ReversalResult> resultCallback, Action<int, string> errorCallback)
+    private static void ReleaseCallbacks(CallbackState callbacks)
     {
         lock (CallbackSyncRoot)
         {
-            _callbacks = new CallbackState(resultCallback, errorCallback);
-        }
-    }
-
-    private static CallbackState GetCallbacks()
-    {
-        lock (CallbackSyncRoot)
-        {
-            return _callbacks;
+            PendingCallbacks.Remove(callbacks);
         }
     }
 

@@ -129,15 +129,31 @@ namespace DalnoDex.Tests
             var id = Pay(payment, Stand.Reference());
             payment.Result();
 
-            var outcome = new Outcome<MessageStatusResult>();
-            system.NewMessageStatusExchange(new MessageStatusParam.Builder().OrgExchangeIdentification(id).Build())
-                .StartAsyncExchange(outcome.OnResult, outcome.OnError);
-            var result = outcome.Result();
+            var secondPayment = new Outcome<PaymentResult>();
+            var secondId = Pay(secondPayment, Stand.Reference());
+            secondPayment.Result();
 
-            Assert.Equal(ResponseCode.SUCC, result.Response);
-            Assert.Equal(id, result.OrgExchangeIdentification);
-            Assert.Equal("SUCC", result.PaymentResult);
-            Assert.True(string.IsNullOrEmpty(result.RefundResult));
+            var outcome = new Outcome<MessageStatusResult>();
+            var second = new Outcome<MessageStatusResult>();
+            Stand.Delay(300);
+            try
+            {
+                system.NewMessageStatusExchange(new MessageStatusParam.Builder().OrgExchangeIdentification(id).Build())
+                    .StartAsyncExchange(outcome.OnResult, outcome.OnError);
+                system.NewMessageStatusExchange(new MessageStatusParam.Builder().OrgExchangeIdentification(secondId).Build())
+                    .StartAsyncExchange(second.OnResult, second.OnError);
+                var result = outcome.Result();
+
+                Assert.Equal(ResponseCode.SUCC, result.Response);
+                Assert.Equal(id, result.OrgExchangeIdentification);
+                Assert.Equal("SUCC", result.PaymentResult);
+                Assert.True(string.IsNullOrEmpty(result.RefundResult));
+                Assert.Equal(secondId, second.Result().OrgExchangeIdentification);
+            }
+            finally
+            {
+                Stand.Delay(0);
+            }
         }
     }
 }

@@ -106,11 +106,23 @@ namespace DalnoDex.Tests
         public void BalanceInquiryAnswersTheCardsBalance()
         {
             var outcome = new Outcome<BalanceInquiryResult>();
-            service.NewBalanceInquiryExchange(new BalanceInquiryParam.Builder().Build()).StartAsyncExchange(outcome.OnResult, outcome.OnError);
-            var result = outcome.Result();
+            var second = new Outcome<BalanceInquiryResult>();
+            Stand.Delay(300);
+            try
+            {
+                var id = service.NewBalanceInquiryExchange(new BalanceInquiryParam.Builder().Build()).StartAsyncExchange(outcome.OnResult, outcome.OnError);
+                var secondId = service.NewBalanceInquiryExchange(new BalanceInquiryParam.Builder().Build()).StartAsyncExchange(second.OnResult, second.OnError);
+                var result = outcome.Result();
 
-            Assert.Equal(ResponseCode.SUCC, result.Response);
-            Assert.Equal("VISA", result.CardBrand);
+                Assert.Equal(ResponseCode.SUCC, result.Response);
+                Assert.Equal("VISA", result.CardBrand);
+                Assert.Equal(id, result.ExchangeIdentification);
+                Assert.Equal(secondId, second.Result().ExchangeIdentification);
+            }
+            finally
+            {
+                Stand.Delay(0);
+            }
         }
 
         [Fact]

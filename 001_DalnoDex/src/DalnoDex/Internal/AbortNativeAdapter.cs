@@ -27,16 +27,10 @@ internal sealed class AbortSafeHandle : SafeHandleZeroOrMinusOneIsInvalid
 
 internal sealed class AbortNativeAdapter : IDisposable
 {
-    private static readonly AbortNativeErrorCallback NativeErrorCallback =
-        AbortExchange.OnNativeError;
-
-    private static readonly AbortNativeResultCallback NativeResultCallback =
-        value => AbortExchange.OnNativeResult(ToPublicResult(value));
-
-    private static readonly AbortNativeCallbacks NativeCallbacks = new()
+    internal static AbortNativeCallbacks NativeCallbacks(AbortNativeErrorCallback onError, Action<AbortResult> onResult) => new AbortNativeCallbacks
     {
-        onError = NativeErrorCallback,
-        onResult = NativeResultCallback
+        onError = onError,
+        onResult = value => onResult(ToPublicResult(value))
     };
 
     private readonly AbortSafeHandle _handle;
@@ -70,9 +64,9 @@ internal sealed class AbortNativeAdapter : IDisposable
 
     internal void TerminalOnUart(string value) => Ensure(AbortNativeMethods.TerminalOnUart(_handle, value), nameof(TerminalOnUart));
 
-    internal bool Start()
+    internal bool Start(AbortNativeCallbacks callbacks)
     {
-        return AbortNativeMethods.StartAsyncExchange(_handle, NativeCallbacks);
+        return AbortNativeMethods.StartAsyncExchange(_handle, callbacks);
     }
 
     internal string? GetExchangeIdentification()

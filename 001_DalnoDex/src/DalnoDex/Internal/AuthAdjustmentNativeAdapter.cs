@@ -28,16 +28,10 @@ internal sealed class AuthAdjustmentSafeHandle : SafeHandleZeroOrMinusOneIsInval
 
 internal sealed class AuthAdjustmentNativeAdapter : IDisposable
 {
-    private static readonly AuthAdjustmentNativeErrorCallback NativeErrorCallback =
-        AuthAdjustmentExchange.OnNativeError;
-
-    private static readonly AuthAdjustmentNativeResultCallback NativeResultCallback =
-        value => AuthAdjustmentExchange.OnNativeResult(ToPublicResult(value));
-
-    private static readonly AuthAdjustmentNativeCallbacks NativeCallbacks = new()
+    internal static AuthAdjustmentNativeCallbacks NativeCallbacks(AuthAdjustmentNativeErrorCallback onError, Action<AuthAdjustmentResult> onResult) => new AuthAdjustmentNativeCallbacks
     {
-        onError = NativeErrorCallback,
-        onResult = NativeResultCallback
+        onError = onError,
+        onResult = value => onResult(ToPublicResult(value))
     };
 
     private readonly AuthAdjustmentSafeHandle _handle;
@@ -71,9 +65,9 @@ internal sealed class AuthAdjustmentNativeAdapter : IDisposable
 
     internal void TerminalOnUart(string value) => Ensure(AuthAdjustmentNativeMethods.TerminalOnUart(_handle, value), nameof(TerminalOnUart));
 
-    internal bool Start()
+    internal bool Start(AuthAdjustmentNativeCallbacks callbacks)
     {
-        return AuthAdjustmentNativeMethods.StartAsyncExchange(_handle, NativeCallbacks);
+        return AuthAdjustmentNativeMethods.StartAsyncExchange(_handle, callbacks);
     }
 
     internal string? GetExchangeIdentification()

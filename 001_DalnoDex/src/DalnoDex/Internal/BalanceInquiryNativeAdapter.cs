@@ -7,12 +7,10 @@ namespace DalnoDex.Internal
 {
 	internal sealed class BalanceInquiryNativeAdapter : IDisposable
 	{
-		private static readonly BalanceInquiryNativeErrorCallback NativeErrorCallback = BalanceInquiryExchange.OnNativeError;
-		private static readonly BalanceInquiryNativeResultCallback NativeResultCallback = value => BalanceInquiryExchange.OnNativeResult(ToPublicResult(value));
-		private static readonly BalanceInquiryNativeCallbacks NativeCallbacks = new BalanceInquiryNativeCallbacks
+		internal static BalanceInquiryNativeCallbacks NativeCallbacks(BalanceInquiryNativeErrorCallback onError, Action<BalanceInquiryResult> onResult) => new BalanceInquiryNativeCallbacks
 		{
-			onError = NativeErrorCallback,
-			onResult = NativeResultCallback
+			onError = onError,
+			onResult = value => onResult(ToPublicResult(value))
 		};
 
 		private readonly BalanceInquirySafeHandle _handle;
@@ -37,7 +35,7 @@ namespace DalnoDex.Internal
 		internal void TerminalOnLan(string ip, string port) => Ensure(BalanceInquiryNativeMethods.TerminalOnLan(_handle, ip, port), "TerminalOnLan");
 		internal void TerminalOnUsb(string value) => Ensure(BalanceInquiryNativeMethods.TerminalOnUsb(_handle, value), "TerminalOnUsb");
 		internal void TerminalOnUart(string value) => Ensure(BalanceInquiryNativeMethods.TerminalOnUart(_handle, value), "TerminalOnUart");
-		internal bool Start() => BalanceInquiryNativeMethods.StartAsyncExchange(_handle, NativeCallbacks);
+		internal bool Start(BalanceInquiryNativeCallbacks callbacks) => BalanceInquiryNativeMethods.StartAsyncExchange(_handle, callbacks);
 
 		internal string GetExchangeIdentification()
 		{

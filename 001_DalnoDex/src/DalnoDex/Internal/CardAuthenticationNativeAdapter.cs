@@ -6,12 +6,10 @@ namespace DalnoDex.Internal
 {
 	internal sealed class CardAuthenticationNativeAdapter : IDisposable
 	{
-		private static readonly CardAcquisitionNativeErrorCallback NativeErrorCallback = CardAcquisitionExchange.OnNativeError;
-		private static readonly CardAcquisitionNativeResultCallback NativeResultCallback = value => CardAcquisitionExchange.OnNativeResult(ToPublicResult(value));
-		private static readonly CardAcquisitionNativeCallbacks NativeCallbacks = new CardAcquisitionNativeCallbacks
+		internal static CardAcquisitionNativeCallbacks NativeCallbacks(CardAcquisitionNativeErrorCallback onError, Action<CardAcquisitionResult> onResult) => new CardAcquisitionNativeCallbacks
 		{
-			onError = NativeErrorCallback,
-			onResult = NativeResultCallback
+			onError = onError,
+			onResult = value => onResult(ToPublicResult(value))
 		};
 
 		private readonly CardAuthenticationSafeHandle _handle;
@@ -36,7 +34,7 @@ namespace DalnoDex.Internal
 		internal void TerminalOnLan(string ip, string port) => Ensure(CardAuthenticationNativeMethods.TerminalOnLan(_handle, ip, port), "TerminalOnLan");
 		internal void TerminalOnUsb(string value) => Ensure(CardAuthenticationNativeMethods.TerminalOnUsb(_handle, value), "TerminalOnUsb");
 		internal void TerminalOnUart(string value) => Ensure(CardAuthenticationNativeMethods.TerminalOnUart(_handle, value), "TerminalOnUart");
-		internal bool Start() => CardAuthenticationNativeMethods.StartAsyncExchange(_handle, NativeCallbacks);
+		internal bool Start(CardAcquisitionNativeCallbacks callbacks) => CardAuthenticationNativeMethods.StartAsyncExchange(_handle, callbacks);
 
 		internal string GetExchangeIdentification()
 		{

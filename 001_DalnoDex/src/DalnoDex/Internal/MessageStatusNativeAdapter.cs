@@ -52,9 +52,9 @@ namespace DalnoDex.Internal
         }
 
         // Runtime
-        internal bool Start()
+        internal bool Start(MessageStatusNativeCallbacks callbacks)
         {
-            return MessageStatusNativeMethods.StartAsyncExchange(_handle, NativeCallbacks);
+            return MessageStatusNativeMethods.StartAsyncExchange(_handle, callbacks);
         }
 
         internal string GetExchangeIdentification()
@@ -154,16 +154,10 @@ namespace DalnoDex.Internal
             }
         }
 
-        private static readonly MessageStatusNativeErrorCallback NativeErrorCallback =
-            MessageStatusExchange.OnNativeError;
-
-        private static readonly MessageStatusNativeResultCallback NativeResultCallback =
-            value => MessageStatusExchange.OnNativeResult(ToPublicResult(value));
-
-        private static readonly MessageStatusNativeCallbacks NativeCallbacks = new MessageStatusNativeCallbacks
+        internal static MessageStatusNativeCallbacks NativeCallbacks(MessageStatusNativeErrorCallback onError, Action<MessageStatusResult> onResult) => new MessageStatusNativeCallbacks
         {
-            onError = NativeErrorCallback,
-            onResult = NativeResultCallback
+            onError = onError,
+            onResult = value => onResult(ToPublicResult(value))
         };
 
         private readonly MessageStatusSafeHandle _handle;

@@ -51,9 +51,9 @@ namespace DalnoDex.Internal
         }
 
         // Runtime
-        internal bool Start()
+        internal bool Start(NfcTagNativeCallbacks callbacks)
         {
-            return NFCTagNativeMethods.StartAsyncExchange(_handle, NativeCallbacks);
+            return NFCTagNativeMethods.StartAsyncExchange(_handle, callbacks);
         }
 
         internal string GetExchangeIdentification()
@@ -125,16 +125,10 @@ namespace DalnoDex.Internal
             }
         }
 
-        private static readonly NfcTagNativeErrorCallback NativeErrorCallback =
-            NFCTagExchange.OnNativeError;
-
-        private static readonly NfcTagNativeResultCallback NativeResultCallback =
-            value => NFCTagExchange.OnNativeResult(ToPublicResult(value));
-
-        private static readonly NfcTagNativeCallbacks NativeCallbacks = new NfcTagNativeCallbacks
+        internal static NfcTagNativeCallbacks NativeCallbacks(NfcTagNativeErrorCallback onError, Action<NFCTagResult> onResult) => new NfcTagNativeCallbacks
         {
-            onError = NativeErrorCallback,
-            onResult = NativeResultCallback
+            onError = onError,
+            onResult = value => onResult(ToPublicResult(value))
         };
 
         private readonly NFCTagSafeHandle _handle;

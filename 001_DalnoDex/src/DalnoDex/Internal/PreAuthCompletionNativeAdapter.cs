@@ -17,7 +17,7 @@ namespace DalnoDex.Internal
         internal void TerminalOnLan(string ip, string port) => Ensure(PreAuthCompletionNativeMethods.TerminalOnLan(_handle, ip, port), "TerminalOnLan");
         internal void TerminalOnUsb(string value) => Ensure(PreAuthCompletionNativeMethods.TerminalOnUsb(_handle, value), "TerminalOnUsb");
         internal void TerminalOnUart(string value) => Ensure(PreAuthCompletionNativeMethods.TerminalOnUart(_handle, value), "TerminalOnUart");
-        internal bool Start() => PreAuthCompletionNativeMethods.StartAsyncExchange(_handle, NativeCallbacks);
+        internal bool Start(PreAuthCompletionNativeCallbacks callbacks) => PreAuthCompletionNativeMethods.StartAsyncExchange(_handle, callbacks);
         internal string GetExchangeIdentification()
         {
             StringBuilder value = new StringBuilder(256);
@@ -101,8 +101,6 @@ namespace DalnoDex.Internal
         private static void ApplyCode<T>(T value, Func<string, bool> setter, string field) where T : struct { string code = FinancialProtocolCode.ToProtocol(value); if (code.Length != 0) Ensure(setter(code), field); }
         private static void Ensure(bool result, string operation) { if (!result) throw new InvalidOperationException("Native PreAuthCompletion operation failed: " + operation + "."); }
         private readonly PreAuthCompletionSafeHandle _handle;
-        private static readonly PreAuthCompletionNativeErrorCallback NativeErrorCallback = PreAuthCompletionExchange.OnNativeError;
-        private static readonly PreAuthCompletionNativeResultCallback NativeResultCallback = value => PreAuthCompletionExchange.OnNativeResult(ToPublicResult(value));
-        private static readonly PreAuthCompletionNativeCallbacks NativeCallbacks = new PreAuthCompletionNativeCallbacks { onError = NativeErrorCallback, onResult = NativeResultCallback };
+        internal static PreAuthCompletionNativeCallbacks NativeCallbacks(PreAuthCompletionNativeErrorCallback onError, Action<PreAuthCompletionResult> onResult) => new PreAuthCompletionNativeCallbacks { onError = onError, onResult = value => onResult(ToPublicResult(value)) };
     }
 }

@@ -4,11 +4,7 @@ namespace DalnoDex.Internal
 {
     internal sealed class PreAuthNativeAdapter : IDisposable
     {
-        private static readonly PreAuthNativeErrorCallback NativeErrorCallback = PreAuthExchange.OnNativeError;
-
-        private static readonly PreAuthNativeResultCallback NativeResultCallback = value => PreAuthExchange.OnNativeResult(ToPublicResult(value));
-
-        private static readonly PreAuthNativeCallbacks NativeCallbacks = new PreAuthNativeCallbacks { onError = NativeErrorCallback, onResult = NativeResultCallback };
+        internal static PreAuthNativeCallbacks NativeCallbacks(PreAuthNativeErrorCallback onError, Action<PreAuthResult> onResult) => new PreAuthNativeCallbacks { onError = onError, onResult = value => onResult(ToPublicResult(value)) };
 
         private readonly PreAuthSafeHandle _handle;
 
@@ -25,7 +21,7 @@ namespace DalnoDex.Internal
         internal void TerminalOnLan(string ip, string port) { Ensure(PreAuthNativeMethods.TerminalOnLan(_handle, ip, port), "TerminalOnLan"); }
         internal void TerminalOnUsb(string value) { Ensure(PreAuthNativeMethods.TerminalOnUsb(_handle, value), "TerminalOnUsb"); }
         internal void TerminalOnUart(string value) { Ensure(PreAuthNativeMethods.TerminalOnUart(_handle, value), "TerminalOnUart"); }
-        internal bool Start() { return PreAuthNativeMethods.StartAsyncExchange(_handle, NativeCallbacks); }
+        internal bool Start(PreAuthNativeCallbacks callbacks) { return PreAuthNativeMethods.StartAsyncExchange(_handle, callbacks); }
         internal string GetExchangeIdentification()
         {
             var value = new System.Text.StringBuilder(256);

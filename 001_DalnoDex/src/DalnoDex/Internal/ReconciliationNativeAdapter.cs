@@ -7,18 +7,11 @@ namespace DalnoDex.Internal;
 
 internal sealed class ReconciliationNativeAdapter : IDisposable
 {
-    // Keeps P/Invoke delegates rooted for the complete native callback lifetime.
-    private static readonly ReconciliationNativeErrorCallback NativeErrorCallback = ReconciliationExchange.OnNativeError;
-
-    private static readonly ReconciliationNativeResultCallback NativeResultCallback = static value =>
+    // One callback struct per exchange; the exchange keeps its P/Invoke delegates rooted until the native callback.
+    internal static ReconciliationNativeCallbacks NativeCallbacks(ReconciliationNativeErrorCallback onError, Action<ReconciliationResult> onResult) => new ReconciliationNativeCallbacks
     {
-        ReconciliationExchange.OnNativeResult(ToPublicResult(value));
-    };
-
-    private static readonly ReconciliationNativeCallbacks NativeCallbacks = new()
-    {
-        onError = NativeErrorCallback,
-        onResult = NativeResultCallback
+        onError = onError,
+        onResult = value => onResult(ToPublicResult(value))
     };
 
     private readonly ReconciliationSafeHandle _handle;
@@ -69,9 +62,9 @@ internal sealed class ReconciliationNativeAdapter : IDisposable
         Ensure(ReconciliationNativeMethods.TerminalOnUart(_handle, value), nameof(TerminalOnUart));
     }
 
-    internal bool Start()
+    internal bool Start(ReconciliationNativeCallbacks callbacks)
     {
-        return ReconciliationNativeMethods.StartAsyncExchange(_handle, NativeCallbacks);
+        return ReconciliationNativeMethods.StartAsyncExchange(_handle, callbacks);
     }
 
     internal string GetExchangeIdentification()

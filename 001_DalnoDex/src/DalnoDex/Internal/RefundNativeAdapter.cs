@@ -6,18 +6,11 @@ namespace DalnoDex.Internal;
 
 internal sealed class RefundNativeAdapter : IDisposable
 {
-    // Keeps P/Invoke delegates rooted for the complete native callback lifetime.
-    private static readonly RefundNativeErrorCallback NativeErrorCallback = RefundExchange.OnNativeError;
-
-    private static readonly RefundNativeResultCallback NativeResultCallback = static value =>
+    // One callback struct per exchange; the exchange keeps its P/Invoke delegates rooted until the native callback.
+    internal static RefundNativeCallbacks NativeCallbacks(RefundNativeErrorCallback onError, Action<RefundResult> onResult) => new RefundNativeCallbacks
     {
-        RefundExchange.OnNativeResult(ToPublicResult(value));
-    };
-
-    private static readonly RefundNativeCallbacks NativeCallbacks = new()
-    {
-        onError = NativeErrorCallback,
-        onResult = NativeResultCallback
+        onError = onError,
+        onResult = value => onResult(ToPublicResult(value))
     };
 
     private readonly RefundSafeHandle _handle;
@@ -66,9 +59,9 @@ internal sealed class RefundNativeAdapter : IDisposable
         Ensure(RefundNativeMethods.TerminalOnUart(_handle, value), nameof(TerminalOnUart));
     }
 
-    internal bool Start()
+    internal bool Start(RefundNativeCallbacks callbacks)
     {
-        return RefundNativeMethods.StartAsyncExchange(_handle, NativeCallbacks);
+        return RefundNativeMethods.StartAsyncExchange(_handle, callbacks);
     }
 
     internal string GetExchangeIdentification()

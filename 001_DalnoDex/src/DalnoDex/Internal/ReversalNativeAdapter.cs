@@ -59,27 +59,15 @@ namespace DalnoDex.Internal
     internal sealed class ReversalNativeAdapter : IDisposable
     {
         /// <summary>
-        /// The delegates live in static readonly fields so they stay reachable for the life of the
-        /// process. Native code keeps function pointers to them after Start returns, and a
-        /// collected delegate could not be called back.
+        /// Builds one callback struct per exchange and converts the native result struct on the
+        /// callback thread, so ReversalExchange only ever receives the public ReversalResult type.
+        /// Native code keeps function pointers to the delegates after Start returns, so
+        /// ReversalExchange keeps the struct until its callback has come.
         /// </summary>
-        private static readonly ReversalNativeErrorCallback NativeErrorCallback = ReversalExchange.OnNativeError;
-
-        /// <summary>
-        /// Converts the native result struct on the callback thread, so ReversalExchange only ever
-        /// receives the public ReversalResult type.
-        /// </summary>
-        private static readonly ReversalNativeResultCallback NativeResultCallback = value =>
-            ReversalExchange.OnNativeResult(ToPublicResult(value));
-
-        /// <summary>
-        /// One callback struct is shared by every adapter and passed to each Start call, so a
-        /// callback carries no reference to the adapter that started the exchange.
-        /// </summary>
-        private static readonly ReversalNativeCallbacks NativeCallbacks = new ReversalNativeCallbacks
+        internal static ReversalNativeCallbacks NativeCallbacks(ReversalNativeErrorCallback onError, Action<ReversalResult> onResult) => new ReversalNativeCallbacks
         {
-            onError = NativeErrorCallback,
-            onResult = NativeResultCallback
+            onError = onError,
+            onResult = value => onResult(ToPublicResult(value))
         };
 
         /// <summary>
@@ -150,9 +138,9 @@ namespace DalnoDex.Internal
         /// Unlike the setters, the native boolean is returned unchecked, so a failed start shows up
         /// as false rather than as an exception.
         /// </summary>
-        internal Boolean Start()
+        internal Boolean Start(ReversalNativeCallbacks callbacks)
         {
-            return ReversalNativeMethods.StartAsyncExchange(_handle, NativeCallbacks);
+            return ReversalNativeMethods.StartAsyncExchange(_handle, callbacks);
         }
 
         internal String GetExchangeIdentification()

@@ -46,18 +46,13 @@ namespace DalnoDex.Internal
     internal sealed class TransmissionNativeAdapter : IDisposable
     {
         /// <summary>
-        /// Kept in static fields so native code can still call the delegates after Start returns;
-        /// every adapter shares them.
+        /// Builds one callback struct per exchange. TransmissionExchange keeps it until its native
+        /// callback has come, so native code can still call the delegates after Start returns.
         /// </summary>
-        private static readonly TransmissionNativeErrorCallback NativeErrorCallback = TransmissionExchange.OnNativeError;
-
-        private static readonly TransmissionNativeResultCallback NativeResultCallback = value =>
-            TransmissionExchange.OnNativeResult(ToPublicResult(value));
-
-        private static readonly TransmissionNativeCallbacks NativeCallbacks = new TransmissionNativeCallbacks
+        internal static TransmissionNativeCallbacks NativeCallbacks(TransmissionNativeErrorCallback onError, Action<TransmissionResult> onResult) => new TransmissionNativeCallbacks
         {
-            onError = NativeErrorCallback,
-            onResult = NativeResultCallback
+            onError = onError,
+            onResult = value => onResult(ToPublicResult(value))
         };
 
         private readonly TransmissionSafeHandle _handle;
@@ -112,9 +107,9 @@ namespace DalnoDex.Internal
         /// Returns the native result unchecked: a failed start is reported as false, not as an
         /// exception.
         /// </summary>
-        internal Boolean Start()
+        internal Boolean Start(TransmissionNativeCallbacks callbacks)
         {
-            return TransmissionNativeMethods.StartAsyncExchange(_handle, NativeCallbacks);
+            return TransmissionNativeMethods.StartAsyncExchange(_handle, callbacks);
         }
 
         internal String GetExchangeIdentification()

@@ -3,8 +3,8 @@
  * matching Refund_* call. The constructor creates the handle, and each setter passes it along with
  * a single value and returns the library's bool as it is. startAsyncExchange finally sends the
  * prepared request together with a result callback. String and enum overloads cover the same
- * fields, and List overloads copy into a 100-slot array first. Dispose or the finalizer destroys
- * the handle once and zeroes the field, so later calls forward IntPtr.Zero.
+ * fields, and List overloads copy into a 100-slot array first (300 for sale items). Dispose or
+ * the finalizer destroys the handle once and zeroes the field, so later calls forward IntPtr.Zero.
  */
 namespace VeldaTec
 {
@@ -780,14 +780,14 @@ namespace VeldaTec
 		/// <returns>交易是否成功设置</returns>
 		public bool addSaleItem(List<RetailerSaleItem> SaleItems)
 		{
-			// A 100-slot buffer, so the list may hold at most 100 items; a longer list throws
-			// IndexOutOfRangeException during the copy, before any native call. Unused slots stay
-			// at their defaults.
-			RetailerSaleItem[] data = new RetailerSaleItem[100];
+			// A 300-slot buffer, the cap the array overload documents, so the list may hold at most
+			// 300 items; a longer list throws IndexOutOfRangeException during the copy, before any
+			// native call. Unused slots stay at their defaults.
+			RetailerSaleItem[] data = new RetailerSaleItem[300];
 			int nCount = 0;
 					
 			// The count sent is the list's, not the buffer's. For example, 5 items send nCount 5
-			// with 100 slots, and a null list throws NullReferenceException here.
+			// with 300 slots, and a null list throws NullReferenceException here.
 			nCount = SaleItems.Count;
 			// Copies by index, so the library sees the items in list order.
 			for (int i = 0; i < SaleItems.Count; i++)
@@ -811,7 +811,7 @@ namespace VeldaTec
 		/// <returns>交易是否成功设置</returns>
 		public bool valueAddedTax(List<DetailedAmount> taxList)
 		{
-			// Same 100-slot copy as addSaleItem, with nCount carrying the real count.
+			// Same copy as addSaleItem, into 100 slots, with nCount carrying the real count.
 			DetailedAmount[] data = new DetailedAmount[100];
 			int nCount = 0;
 					

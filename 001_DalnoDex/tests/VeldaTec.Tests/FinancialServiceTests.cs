@@ -115,6 +115,11 @@ namespace VeldaTec.Tests
                 Assert.Equal(original, refund.orgTransactionReference);
                 Assert.Equal("RFND", refund.transactionType);
             }
+
+            // The refund's sale item list may be as long as its array form allows (300).
+            var request = new CRefund();
+            Assert.True(request.addSaleItem(new System.Collections.Generic.List<RetailerSaleItem>(new RetailerSaleItem[150])));
+            request.Dispose();
         }
 
         [Fact]

@@ -797,14 +797,14 @@ namespace VeldaTec
 		/// <returns>交易是否成功设置</returns>
 		public bool addSaleItem(List<RetailerSaleItem> SaleItems)
 		{
-			// A fixed buffer of 100 slots, so the list must hold at most 100 items; a longer list
-			// makes the copy throw IndexOutOfRangeException before anything is sent. Slots past
-			// the list's count keep their default values.
-			RetailerSaleItem[] data = new RetailerSaleItem[100];
+			// A fixed buffer of 300 slots, the cap the array overload documents, so the list must
+			// hold at most 300 items; a longer list makes the copy throw IndexOutOfRangeException
+			// before anything is sent. Slots past the list's count keep their default values.
+			RetailerSaleItem[] data = new RetailerSaleItem[300];
 			int nCount = 0;
 					
 			// nCount, not the buffer length, tells the library how many entries are real. For
-			// example, a list of 3 sends the 100-slot buffer with nCount 3, and an empty list
+			// example, a list of 3 sends the 300-slot buffer with nCount 3, and an empty list
 			// sends nCount 0. A null list throws NullReferenceException here.
 			nCount = SaleItems.Count;
 			// Copies by position, so the library receives the items in list order.

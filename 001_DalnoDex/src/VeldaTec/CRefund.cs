@@ -811,7 +811,7 @@ namespace VeldaTec
 		/// <returns>交易是否成功设置</returns>
 		public bool valueAddedTax(List<DetailedAmount> taxList)
 		{
-			// Same copy as addSaleItem, into 100 slots, with nCount carrying the real count.
+			// Same copy pattern as addSaleItem, into 100 slots, with nCount carrying the real count.
 			DetailedAmount[] data = new DetailedAmount[100];
 			int nCount = 0;
 					

@@ -207,6 +207,11 @@ namespace VeldaTec.Tests
             Assert.Equal("3.30", result.transTotalsSets[0].transTotals[0].totalAmount);
             Assert.Equal("2", result.transTotalsSets[0].transTotals[0].totalNum);
             Assert.Equal(0, Reconcile().transTotalsSetsNum);
+
+            // The reconciliation's sale item list may be as long as its array form allows (300).
+            var request = new CReconciliation();
+            Assert.True(request.addSaleItem(new System.Collections.Generic.List<RetailerSaleItem>(new RetailerSaleItem[150])));
+            request.Dispose();
         }
     }
 }
